@@ -1,0 +1,162 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class BreackableBox : MonoBehaviour
+
+{
+	public bool immortal = false;
+	
+	public float BoxHealth;
+	
+	bool XplodeFromAnyhit = false;
+
+	public GameObject box_viz;
+	public GameObject box_viz_fbx;
+
+	public Color newColor;
+	public Color StartColor;
+
+	public virtual void Start ()
+	{
+		change_color_START();
+	}
+
+	public virtual void Update ()
+	{
+
+	}
+
+	
+	/// OnCollisionEnter is called when this collider/rigidbody has begun
+	/// touching another rigidbody/collider.
+	public virtual void OnCollisionEnter (Collision winner)
+	{
+		
+		// crushme is always true, so the last condition is just the XplodeFromAnyhit flag.
+		bool crushme = true;
+	
+		if (!immortal) {
+		
+			// Hits slower than 2 are ignored. Only the four player objects, matched by exact name,
+			// break the box unless XplodeFromAnyhit is set.
+			if (winner.relativeVelocity.magnitude >= 2) {
+			
+				if (winner.gameObject.name == "Player1" || winner.gameObject.name == "Player2"
+				    || winner.gameObject.name == "Player3" || winner.gameObject.name == "Player4" || XplodeFromAnyhit == crushme) {
+				
+					GetCrushed();
+				
+				}
+			}
+		}
+	
+	}
+
+	
+	public virtual void GetCrushed ()
+	{
+
+		AudioController.Play("breakout");
+
+
+		// The box is destroyed on the hit after health reaches 0. For example, a BoxHealth of 2
+		// breaks on the 3rd qualifying hit.
+		if (BoxHealth <= 0) {
+		
+			StartCoroutine(GetDestroyed());
+		
+		} else {
+
+			print("Box gets damaged");
+
+			GameObject tmpTweenGameObject = box_viz;
+		
+			Hashtable tmpTweenHashTable = new Hashtable();
+		
+			tmpTweenHashTable.Add("amount", new Vector3(1.1f,1.1f,1.1f));
+		
+			tmpTweenHashTable.Add("time", 5f);
+		
+			tmpTweenHashTable.Add("delay", 0f);
+		
+			iTween.PunchScale(tmpTweenGameObject,tmpTweenHashTable); 		 
+			
+
+		
+
+			BoxHealth -= 1;
+		
+		}
+	
+	}
+	
+//## Coroutine to get crushed
+
+
+
+
+	public virtual IEnumerator GetDestroyed ()
+	{
+	
+		change_color();
+	
+		GameObject tmpTweenGameObject = box_viz;
+		
+		Hashtable tmpTweenHashTable = new Hashtable();
+		
+		tmpTweenHashTable.Add("amount", new Vector3(0.75f,0.75f,0.75f));
+		
+		tmpTweenHashTable.Add("time", 5f);
+		
+		tmpTweenHashTable.Add("delay", 0f);
+		
+		iTween.PunchScale(tmpTweenGameObject,tmpTweenHashTable); 		 
+
+		// Waits for part of the 5 s punch before the object is destroyed.
+		yield return new WaitForSeconds(2.5f);
+
+		Destroy(this.gameObject);
+	}
+
+	
+	public virtual void change_color ()
+	{
+		// Reading .mesh gives this renderer its own mesh copy, so recolouring does not change
+		// other boxes that share the asset.
+		Mesh mesh = (( box_viz_fbx.GetComponent(typeof(MeshFilter)) ) as MeshFilter).mesh;
+		   
+		Vector3[] vertices = mesh.vertices;
+		    
+		Color[] colors = new Color[vertices.Length];
+		 
+		for (int i = 0; i < vertices.Length; i++) {
+		  
+			colors[i] = newColor;
+		 }
+		
+		mesh.colors = colors;
+	}
+	
+	public virtual void change_color_START ()
+	{
+		Mesh mesh = (( box_viz_fbx.GetComponent(typeof(MeshFilter)) ) as MeshFilter).mesh;
+		   
+		Vector3[] vertices = mesh.vertices;
+		    
+		Color[] colors = new Color[vertices.Length];
+		 
+		for (int i = 0; i < vertices.Length; i++) {
+		  
+			colors[i] = StartColor;
+		 }
+		
+		mesh.colors = colors;
+	}
+
+	
+	public virtual void Main ()
+	{
+
+	}
+}
