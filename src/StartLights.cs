@@ -16,7 +16,7 @@ public class StartLights : MonoBehaviour {
     sl1_red_obj.transform.localPosition = new Vector3(0, 2, 0); sl2_red_obj.transform.localPosition = new Vector3(0, 2, 0); sl3_green_obj.transform.localPosition = new Vector3(0, 2, 0); sl1b_red_obj.transform.localPosition = new Vector3(0, 2, 0); sl2b_red_obj.transform.localPosition = new Vector3(0, 2, 0); sl3b_green_obj.transform.localPosition = new Vector3(0, 2, 0);
     // Random.Range with int arguments excludes the upper bound, so WaitTime is a whole 4, 5, 6 or
     // 7 seconds. The hit zone lasts just as long.
-    StartTime = 2; WaitTime = Random.Range(4, 8); HitZoneTime = WaitTime; }
+    StartTime = 2; WaitTime = Random.Range(4, 8); HitZoneTime = WaitTime; StartCoroutine(Lights()); }
   public virtual void Update() { }
   public virtual void Count_1() {
     iTween.MoveTo(sl1_red_obj, new Hashtable { { "position", new Vector3(0, 0, 0) }, { "time", 2 }, { "easetype", "easeInOutQuad" }, { "islocal", true } }); iTween.MoveTo(sl1b_red_obj, new Hashtable { { "position", new Vector3(0, 0, 0) }, { "time", 2 }, { "easetype", "easeInOutQuad" }, { "islocal", true } });

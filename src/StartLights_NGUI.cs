@@ -86,7 +86,7 @@ public class StartLights_NGUI : MonoBehaviour
 		// have no effect here; HitZoneTime simply follows WaitTime.
 		WaitTime=5;
 		HitZoneTime = WaitTime;
-
+		StartCoroutine(Lights());
 	}
 
 	public void Update ()

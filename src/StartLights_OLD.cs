@@ -45,6 +45,7 @@ public class StartLights_OLD : MonoBehaviour
 		WaitTime = Random.Range(2, 5);
 		// The window lasts as long as a light gap, so it closes just as GiveBonuses runs.
 		HitZoneTime = WaitTime;
+		StartCoroutine(Lights());
 	}
 	public void Update ()
 	{

@@ -76,7 +76,7 @@ public class intro : MonoBehaviour
 		PlayerPrefs.SetFloat("isft_pp", 0);
 		
 		
-		PlayerPrefs.SetFloat("BoredPlayerCheater_pp",0);
+		PlayerPrefs.SetFloat("BoredCheaterPlayer_pp",0);
 		PlayerPrefs.SetFloat("BoredPlayer_pp",0);
 		
 		PlayerPrefs.SetFloat("DemonDashVersion_pp", 1);

@@ -1,0 +1,302 @@
+// The host's scenes: one builder for each scene the game loads. A builder creates only what that
+// scene's scripts look up by name or tag or hold as inspector fields; art is a blank placeholder.
+using System;
+using System.Reflection;
+using UnityEngine;
+
+public static class Scenes
+{
+	public static void RegisterAll()
+	{
+		Host.Register("INTRO", Intro);
+		Host.Register("MENU", Menu);
+		Host.Register("SETTINGS", Settings);
+		Host.Register("LEVEL_SELECT", LevelSelect);
+		Host.Register("PRE_GAME_SCREEN", Lobby);
+		for (int i = 0; i <= 24; i++) Host.Register("level_" + i, Arena);
+		Host.Register("SCORE", Score);
+		Host.Register("TRUEWIN", TrueWin);
+		Host.Register("QUIT_SCENE", () => Obj("QuitScene").AddComponent<quitscene_events>());
+		Host.Register("OTHER", () => Obj("Options").AddComponent<Options_events>());
+		Host.Register("CREDITS", Credits);
+	}
+
+	public static GameObject Obj(string name, GameObject parent = null, string tag = null)
+	{
+		GameObject g = new GameObject(name);
+		if (parent != null) g.transform.parent = parent.transform;
+		if (tag != null) g.tag = tag;
+		return g;
+	}
+
+	/// <summary>An NGUI button whose UIButtonMessage sends function to target.</summary>
+	public static GameObject Button(string name, GameObject target, string function, GameObject parent = null, UIButtonMessage.Trigger trigger = UIButtonMessage.Trigger.OnClick)
+	{
+		GameObject g = Obj(name, parent);
+		g.AddComponent<UIButton>();
+		Message(g, target, function, trigger);
+		return g;
+	}
+
+	static void Message(GameObject button, GameObject target, string function, UIButtonMessage.Trigger trigger)
+	{
+		UIButtonMessage m = button.AddComponent<UIButtonMessage>();
+		m.target = target;
+		m.functionName = function;
+		m.trigger = trigger;
+	}
+
+	public static UILabel Label(string name, GameObject parent = null) { return Obj(name, parent).AddComponent<UILabel>(); }
+
+	static UISlider Slider(string name, GameObject receiver, string function)
+	{
+		UISlider s = Obj(name).AddComponent<UISlider>();
+		s.eventReceiver = receiver;
+		s.functionName = function;
+		return s;
+	}
+
+	/// <summary>Fills the component's unset object fields of engine and widget types with blank objects named after the fields; prefab fields get blank prefabs.</summary>
+	public static void Fill(Component c)
+	{
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			Type t = f.FieldType;
+			if ((UnityEngine.Object)(f.GetValue(c) as UnityEngine.Object) || t.Assembly != typeof(Host).Assembly) continue;
+			if (t != typeof(GameObject) && t != typeof(Transform) && !typeof(Component).IsAssignableFrom(t)) continue;
+			bool prefab = f.Name.ToLowerInvariant().Contains("prefab");
+			GameObject g = prefab ? Host.Asset(new GameObject(f.Name)) : Obj(f.Name, c.gameObject);
+			f.SetValue(c, t == typeof(GameObject) ? g : t == typeof(Transform) ? (object)g.transform : g.AddComponent(t));
+		}
+	}
+
+	static void Achievement(pgame_events lobby)
+	{
+		GameObject root = Obj("achievement", null, "achievement");
+		achievement_event popup = root.AddComponent<achievement_event>();
+		popup.pgame_events_script = lobby;
+		Button("Button_Continue", root, "continue_game", root);
+		Fill(popup);
+	}
+
+	public static void Intro()
+	{
+		Obj("GAMECENTER", null, "GAMECENTER").AddComponent<GameCenterReceiver>();
+		GameObject store = Obj("IAP_COMM", null, "IAP_COMM");
+		store.AddComponent<StoreReceiver>();
+		GameObject music = new GameObject("AudioController");
+		AudioController controller = music.AddComponent<AudioController>();
+		music.AddComponent<ATK_Plus>().AudioControllerMUSIC = controller;
+		music.AddComponent<musicplayer>();
+		intro first = Obj("intro").AddComponent<intro>();
+		first.AudioControllerObject = Host.Asset(music);
+		first.IAP_COMM = store;
+	}
+
+	public static void Menu()
+	{
+		GameObject root = Obj("MainMenu");
+		main_menu_events_BU menu = root.AddComponent<main_menu_events_BU>();
+		menu.button1 = Button("Button_Play", root, "LetsPrePlay");
+		menu.button2 = Button("Button_Mixer", root, "GoIntoDashMixer");
+		menu.button3 = Button("Button_Levels", root, "GotoLevelSelect");
+		menu.button4 = Button("Button_Other", root, "GotoLevelOptions");
+		menu.TipTextLabel = Obj("TipTextLabel");
+		menu.RandomTip = menu.TipTextLabel.AddComponent<UILabel>();
+		menu.TipHead_OBJ = Button("TipHead", root, "TipPunch");
+		menu.TipHead = menu.TipHead_OBJ.AddComponent<UISprite>();
+		Button("Button_PlusOneRound", root, "PlusOneRound");
+		Button("Button_ResetPP", root, "ResetPP");
+		Button("Button_ActivateEverything", root, "activate_Everything");
+		Button("Button_Tools", root, "Tools_Switch");
+		Button("Button_Achievement", root, "achievementHappened");
+		Fill(menu);
+		Achievement(null);
+	}
+
+	/// <summary>The remote control with four cars sharing one physic material, their charge parts and buttons.</summary>
+	static RC_Charger Cars(bool arena)
+	{
+		GameObject control = Obj("!RemoteControl", null, "RemoteControl");
+		RC_Charger charger = control.AddComponent<RC_Charger>();
+		PhysicMaterial material = new PhysicMaterial { name = "CarMaterial" };
+		GameObject crash = Host.Asset(new GameObject("Crash_particles"));
+		GameObject[] cars = new GameObject[5];
+		for (int i = 1; i <= 4; i++)
+		{
+			GameObject root = Obj("NEWPLAYER" + i);
+			root.transform.position = new Vector3(i % 2 == 0 ? 20 : -20, 0, i > 2 ? 20 : -20);
+			if (arena) root.AddComponent<pl_startpoint>();
+			cars[i] = Obj("Player" + i, root, "player");
+			cars[i].AddComponent<Rigidbody>();
+			cars[i].AddComponent<Collider>().sharedMaterial = material;
+			dash_collider_script dash = cars[i].AddComponent<dash_collider_script>();
+			dash.iAmPlayer = i;
+			dash.Crash_particles_prefab = crash;
+			Fill(Obj("HeadModel", root).AddComponent<Player_RightHeadModel>());
+			GameObject button = Button("ButtonP" + i, control, "p" + i + "_gas", Obj("ButtonP" + i + "_root"), UIButtonMessage.Trigger.OnPress);
+			Message(button, control, "p" + i + "_gas_stop", UIButtonMessage.Trigger.OnRelease);
+			button.AddComponent<UISprite>().spriteName = "playerButton_button";
+		}
+		charger.PlayerOneCAR = cars[1]; charger.PlayerTwoCAR = cars[2]; charger.PlayerTreCAR = cars[3]; charger.PlayerFouCAR = cars[4];
+		charger.Nowhere = Obj("Nowhere");
+		charger.Nowhere.AddComponent<Rigidbody>();
+		charger.Nowhere.AddComponent<Collider>().sharedMaterial = material;
+		charger.Camera_Main_OBJ = Obj("Camera");
+		Fill(charger);
+		return charger;
+	}
+
+	public static void Settings()
+	{
+		RC_Charger charger = Cars(false);
+		GameObject root = Obj("Settings");
+		Settings_Variables mixer = root.AddComponent<Settings_Variables>();
+		// Inspector reference: the first arrival's reset sends values before Start looks it up.
+		mixer.RC_Charger_script = charger;
+		mixer.PowerSlider = Slider("Slider_Power", root, "SliderPower");
+		mixer.ChargeSpeedSlider = Slider("Slider_ChargeSpeed", root, "SliderChargeSpeed");
+		mixer.FrictionSlider = Slider("Slider_Friction", root, "SliderFriction");
+		mixer.BouncinessSlider = Slider("Slider_Bounciness", root, "SliderBounciness");
+		mixer.PhysFricSlider = Slider("Slider_PhysFric", root, "SliderPhysMatFriction");
+		mixer.AutoSpinSpeedSlider = Slider("Slider_AutoSpinSpeed", root, "SliderAutoSpinSpeed");
+		mixer.RandomCheckObj = Obj("Random_CheckBox");
+		mixer.Random_CheckBox = mixer.RandomCheckObj.AddComponent<UICheckbox>();
+		mixer.Random_CheckBox.eventReceiver = root;
+		mixer.Random_CheckBox.functionName = "random_check";
+		Button("Button_SpinMode", root, "SpinModeButton");
+		for (int i = 1; i <= 3; i++) Button("Button_MixerSet" + i, root, "Buy_MixerSet" + i);
+		Button("Button_Reset", root, "ResetToDefault");
+		Button("Button_Back", root, "SaveValues_and_Exit");
+		Fill(mixer);
+	}
+
+	public static void LevelSelect()
+	{
+		GameObject root = Obj("LevelSelect");
+		LevelSelect_Events select = root.AddComponent<LevelSelect_Events>();
+		for (int i = 1; i <= 24; i++) Obj("lvl" + i.ToString("00") + "_button").AddComponent<lvl_button>().LevelSelect_Events_script = select;
+		select.Select_Button_Label = Button("Button_SelectAll", root, "SelectAllNone").AddComponent<UILabel>();
+		select.SecretNote_root = Button("SecretNote", root, "HideSecretNote");
+		Button("Button_Back", root, "BackToMainMenu");
+		Fill(select);
+		Achievement(null);
+	}
+
+	public static void Lobby()
+	{
+		Obj("Game_stats", null, "Game_stats").AddComponent<Game_stats>();
+		GameObject score = Obj("Score_NGUI");
+		score.AddComponent<immortal_scoreUI>();
+		GameObject root = Obj("PreGame");
+		pgame_events lobby = root.AddComponent<pgame_events>();
+		lobby.p1_button_sprite = Button("Seat1", root, "Player1_Push").AddComponent<UISprite>();
+		lobby.p2_button_sprite = Button("Seat2", root, "Player2_Push").AddComponent<UISprite>();
+		lobby.p3_button_sprite = Button("Seat3", root, "Player3_Push").AddComponent<UISprite>();
+		lobby.p4_button_sprite = Button("Seat4", root, "Player4_Push").AddComponent<UISprite>();
+		lobby.p1_star_root = Obj("p1_star_root", score);
+		lobby.p2_star_root = Obj("p2_star_root", score);
+		lobby.p3_star_root = Obj("p3_star_root", score);
+		lobby.p4_star_root = Obj("p4_star_root", score);
+		lobby.root_start = Button("Button_Start", root, "StartTheGame");
+		lobby.bots_question_root = Obj("RobotsQuestion");
+		Button("Button_Robots", root, "Goto_RealGame_withBots", lobby.bots_question_root);
+		Button("Button_Alone", root, "alone_button", lobby.bots_question_root);
+		Button("Button_Quit", root, "QuitIt");
+		Fill(lobby);
+		Achievement(lobby);
+	}
+
+	/// <summary>Every level_N: the cars, goals, kill zone, lights, seats and pause buttons.</summary>
+	public static void Arena()
+	{
+		RC_Charger charger = Cars(true);
+		GameObject control = charger.gameObject;
+		Obj("LevelMidPoint", null, "LevelMidPoint").AddComponent<level_sensitive_data>().Level_Name_String = "Level " + Application.loadedLevelName.Substring(6);
+		Fill(Obj("LevelName").AddComponent<levelName_tweens>());
+		midpoint middle = Obj("midpoint", null, "midpoint").AddComponent<midpoint>();
+		GameObject goal = Obj("Goal", null, "goalCube");
+		goal.AddComponent<Collider>();
+		goalObject_2nd second = Obj("Goal2").AddComponent<goalObject_2nd>();
+		second.RealGoal = goal.AddComponent<goalObject>();
+		second.gameObject.AddComponent<Collider>();
+		for (int i = 1; i <= 2; i++)
+		{
+			Obj("WinnerLabel" + i, null, "WinnerLabel" + i).AddComponent<UILabel>();
+			Obj("WinnerBG" + i, null, "WinnerBG" + i).AddComponent<UISprite>();
+		}
+		checkAIstates seats = Obj("AIstates").AddComponent<checkAIstates>();
+		seats.ButtonP1 = GameObject.Find("ButtonP1"); seats.ButtonP2 = GameObject.Find("ButtonP2");
+		seats.ButtonP3 = GameObject.Find("ButtonP3"); seats.ButtonP4 = GameObject.Find("ButtonP4");
+		seats.ButtonP1_root = GameObject.Find("ButtonP1_root"); seats.ButtonP2_root = GameObject.Find("ButtonP2_root");
+		seats.ButtonP3_root = GameObject.Find("ButtonP3_root"); seats.ButtonP4_root = GameObject.Find("ButtonP4_root");
+		seats.p1_button_sprite = seats.ButtonP1.GetComponent<UISprite>(); seats.p2_button_sprite = seats.ButtonP2.GetComponent<UISprite>();
+		seats.p3_button_sprite = seats.ButtonP3.GetComponent<UISprite>(); seats.p4_button_sprite = seats.ButtonP4.GetComponent<UISprite>();
+		Fill(seats);
+		GameObject fall = Obj("KillZone");
+		fall.AddComponent<Collider>();
+		killzone_object zone = fall.AddComponent<killzone_object>();
+		zone.midpoint_script = middle;
+		zone.checkAIstates_script = seats;
+		Fill(Obj("StartLights").AddComponent<StartLights_NGUI>());
+		Obj("SP_shuffler").AddComponent<SP_shuffler_script>();
+		charger.PauseBG = Obj("PauseBG");
+		charger.PauseBG.AddComponent<UISprite>().spriteName = "pause_bg";
+		charger.PauseInviButton = Button("Button_Pause", control, "PauseResumeGame");
+		charger.PauseButtons = Obj("PauseButtons");
+		Button("Button_Resume", control, "PauseResumeGame", charger.PauseButtons);
+		Button("Button_Skip", control, "PRG_SkipIt", charger.PauseButtons);
+		Button("Button_Quit", control, "PRG_Quit", charger.PauseButtons);
+		GameObject back = Obj("BackButton");
+		back.AddComponent<GUITexture>();
+		back.AddComponent<btn_backtoMainMenu>();
+		Achievement(null);
+	}
+
+	public static void Score()
+	{
+		Obj("ScoreEvents").AddComponent<score_automated_events>();
+		Obj("PlayMaker_Autoevents").AddComponent<PlayMakerFSM>();
+		GameObject next = Obj("NextButton");
+		next.AddComponent<GUITexture>();
+		next.AddComponent<pgame_nextbutton>();
+	}
+
+	static GameObject WinPrefab(int place)
+	{
+		GameObject win = new GameObject("Win" + place);
+		star_corner star = win.AddComponent<star_corner>();
+		star.RayBackground = Obj("RayBackground", win);
+		star.ray_texture = star.RayBackground.AddComponent<UISprite>();
+		star.ray_texture.spriteName = "rays";
+		star.StarRoot = Obj("StarRoot", win);
+		star.star_texture = star.StarRoot.AddComponent<UISprite>();
+		star.star_texture.spriteName = "place_" + place;
+		return Host.Asset(win);
+	}
+
+	public static void TrueWin()
+	{
+		GameObject root = Obj("TrueWin");
+		truewin_events results = root.AddComponent<truewin_events>();
+		results.Money_label = Label("money_numb_label");
+		results.Total_money_label = Label("money_total_numb_label");
+		GameObject[] wins = { null, WinPrefab(1), WinPrefab(2), WinPrefab(3), WinPrefab(4) };
+		for (int i = 1; i <= 4; i++)
+		{
+			playerwinviz viz = Obj("P" + i + "_statevis").AddComponent<playerwinviz>();
+			viz.Win1_prefab = wins[1]; viz.Win2_prefab = wins[2]; viz.Win3_prefab = wins[3]; viz.Win4_prefab = wins[4];
+		}
+		results.InviEscButton = Button("Button_Back", root, "Back_to_MainMenu");
+		Fill(results);
+		Achievement(null);
+	}
+
+	public static void Credits()
+	{
+		GameObject root = Obj("Credits");
+		root.AddComponent<credits_events>();
+		root.AddComponent<credits_scene_events>();
+		Button("Button_Back", root, "back_to_other");
+	}
+}
