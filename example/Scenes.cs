@@ -191,9 +191,13 @@ public static class Scenes
 		GameObject root = Obj("PreGame");
 		pgame_events lobby = root.AddComponent<pgame_events>();
 		lobby.p1_button_sprite = Button("Seat1", root, "Player1_Push").AddComponent<UISprite>();
+		lobby.p1_button_sprite.spriteName = "playerButton_button";
 		lobby.p2_button_sprite = Button("Seat2", root, "Player2_Push").AddComponent<UISprite>();
+		lobby.p2_button_sprite.spriteName = "playerButton_button";
 		lobby.p3_button_sprite = Button("Seat3", root, "Player3_Push").AddComponent<UISprite>();
+		lobby.p3_button_sprite.spriteName = "playerButton_button";
 		lobby.p4_button_sprite = Button("Seat4", root, "Player4_Push").AddComponent<UISprite>();
+		lobby.p4_button_sprite.spriteName = "playerButton_button";
 		lobby.p1_star_root = Obj("p1_star_root", score);
 		lobby.p2_star_root = Obj("p2_star_root", score);
 		lobby.p3_star_root = Obj("p3_star_root", score);

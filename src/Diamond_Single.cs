@@ -128,6 +128,7 @@ public class Diamond_Single : MonoBehaviour
 
     public void ComboHit( float playerWho)
     {
+        SmoothCriminal = playerWho;
         Check_Myfriends();
         StartCoroutine(GetDestroyed());
     }

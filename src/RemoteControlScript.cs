@@ -73,9 +73,8 @@ public class RemoteControlScript : MonoBehaviour
 	void Update()
 	{
 		// Force is applied along the car's local -x. At zero push and no bonus the amount is
-		// -backwardSpeed, so a small +x force still acts every frame. Player 1's bonus is scaled
-		// by push: at push 0.6 it adds 30, not 50.
-		forwardMoveAmount_p1 = (p1_push * forwardSpeed - backwardSpeed + (p1_push * Player1BonusSpeed)); // car moving forward  // backwardSpeed is subtracted
+		// -backwardSpeed, so a small +x force still acts every frame.
+		forwardMoveAmount_p1 = (p1_push * forwardSpeed - backwardSpeed + Player1BonusSpeed); // car moving forward  // backwardSpeed is subtracted
 		forwardMoveAmount_p2 = (p2_push * forwardSpeed - backwardSpeed + Player2BonusSpeed); // car moving forward
 		forwardMoveAmount_p3 = (p3_push * forwardSpeed - backwardSpeed + Player3BonusSpeed); // car moving forward
 		forwardMoveAmount_p4 = (p4_push * forwardSpeed - backwardSpeed + Player4BonusSpeed); // car moving forward
