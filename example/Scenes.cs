@@ -203,7 +203,9 @@ public static class Scenes
 		lobby.p3_star_root = Obj("p3_star_root", score);
 		lobby.p4_star_root = Obj("p4_star_root", score);
 		lobby.root_start = Button("Button_Start", root, "StartTheGame");
+		lobby.root_start.transform.localPosition = new Vector3(0, -2500, 0);
 		lobby.bots_question_root = Obj("RobotsQuestion");
+		lobby.bots_question_root.transform.localPosition = new Vector3(0, -2500, 0);
 		Button("Button_Robots", root, "Goto_RealGame_withBots", lobby.bots_question_root);
 		Button("Button_Alone", root, "alone_button", lobby.bots_question_root);
 		Button("Button_Quit", root, "QuitIt");
