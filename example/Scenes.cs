@@ -143,7 +143,6 @@ public static class Scenes
 		charger.Nowhere.AddComponent<Rigidbody>();
 		charger.Nowhere.AddComponent<Collider>().sharedMaterial = material;
 		charger.Camera_Main_OBJ = Obj("Camera");
-		Fill(charger);
 		return charger;
 	}
 
@@ -154,6 +153,7 @@ public static class Scenes
 		Settings_Variables mixer = root.AddComponent<Settings_Variables>();
 		// Inspector reference: the first arrival's reset sends values before Start looks it up.
 		mixer.RC_Charger_script = charger;
+		Fill(charger);
 		mixer.PowerSlider = Slider("Slider_Power", root, "SliderPower");
 		mixer.ChargeSpeedSlider = Slider("Slider_ChargeSpeed", root, "SliderChargeSpeed");
 		mixer.FrictionSlider = Slider("Slider_Friction", root, "SliderFriction");
@@ -253,6 +253,7 @@ public static class Scenes
 		Button("Button_Resume", control, "PauseResumeGame", charger.PauseButtons);
 		Button("Button_Skip", control, "PRG_SkipIt", charger.PauseButtons);
 		Button("Button_Quit", control, "PRG_Quit", charger.PauseButtons);
+		Fill(charger);
 		GameObject back = Obj("BackButton");
 		back.AddComponent<GUITexture>();
 		back.AddComponent<btn_backtoMainMenu>();

@@ -43,7 +43,7 @@ public class iTween
 	{
 		if (!target) return;
 		Hashtable a = new Hashtable(args, StringComparer.OrdinalIgnoreCase);
-		tweens.Add(new Tween
+		Tween tween = new Tween
 		{
 			target = target, kind = kind, args = a,
 			time = a.ContainsKey("time") ? Convert.ToSingle(a["time"]) : 1,
@@ -51,7 +51,9 @@ public class iTween
 			loop = "loop".Equals(a["looptype"]),
 			unscaled = a["ignoretimescale"] is bool && (bool)a["ignoretimescale"],
 			local = a["islocal"] is bool && (bool)a["islocal"]
-		});
+		};
+		tweens.Add(tween);
+		if (tween.delay <= 0) Begin(tween);
 	}
 
 	static Vector3 Target(Hashtable a, string vectorKey, Vector3 start)
