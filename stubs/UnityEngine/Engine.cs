@@ -431,6 +431,9 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Every object in the scene.</summary>
+		public static IEnumerable<GameObject> Objects { get { return Engine.objects.ToArray(); } }
+
 		/// <summary>Any object of that name, active ones first.</summary>
 		public static GameObject Find(string name)
 		{
