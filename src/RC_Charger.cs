@@ -1169,22 +1169,22 @@ public class RC_Charger : MonoBehaviour{
 
 	
 	public void GivePlayer1_StartBonus(){
-		forwardMoveAmount_p1 = StartBonusSpeed*MAXPOWER;
+		p1_push = StartBonusSpeed*MAXPOWER;
 		ReleaseCharge_p1();
 	}
 
 	public void GivePlayer2_StartBonus(){
-		forwardMoveAmount_p2 = StartBonusSpeed*MAXPOWER;
+		p2_push = StartBonusSpeed*MAXPOWER;
 		ReleaseCharge_p2();
 	}
 
 	public void GivePlayer3_StartBonus(){
-		forwardMoveAmount_p3 = StartBonusSpeed*MAXPOWER;
+		p3_push = StartBonusSpeed*MAXPOWER;
 		ReleaseCharge_p3();
 	}
 
 	public void GivePlayer4_StartBonus(){
-		forwardMoveAmount_p4 = StartBonusSpeed*MAXPOWER;
+		p4_push = StartBonusSpeed*MAXPOWER;
 		ReleaseCharge_p4();
 	}
 
