@@ -1,11 +1,12 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class FlowTests : Game
 {
-	/// <summary>The README's flow: intro, menu, a lobby with two humans, a level, a charged dash, the goal, the score screen.</summary>
+	/// <summary>The README's example: a whole two-player match won by player 1 at the goal, from the intro back to the menu.</summary>
 	[Fact]
-	public void MainFlowReachesTheScoreScreenAndTheNextLevel()
+	public void TheReadmeMatchPlaysFromTheIntroToTheResultsAndBackToTheMenu()
 	{
 		Host.LoadFirst("INTRO");
 		Wait(18.1f);
@@ -23,12 +24,24 @@ public class FlowTests : Game
 		Host.Release(Find("ButtonP1"));
 		Host.Frame();
 		Assert.True(Find("Player1").GetComponent<Rigidbody>().velocity.magnitude > 0);
-		Host.Collide(Find("Goal"), Find("Player1"), 5);
-		Wait(10.1f);
-		Assert.Equal("SCORE", Scene);
-		Assert.Equal(1, Get<Game_stats>("Game_stats").player1_winned_games);
-		Click("NextButton");
-		Assert.StartsWith("level_", Scene);
+		for (int round = 1; round <= 3; round++)
+		{
+			if (round > 1)
+			{
+				Assert.Equal("SCORE", Scene);
+				Click("NextButton");
+				Wait(14);
+			}
+			Host.Collide(Find("Goal"), Find("Player1"), 5);
+			Assert.StartsWith("Rojo  -  ", Get<UILabel>("WinnerLabel1").text);
+			Wait(10.1f);
+		}
+		Assert.Equal("TRUEWIN", Scene);
+		Wait(30);
+		Assert.Equal("15 :diam:", Get<UILabel>("money_numb_label").text);
+		Assert.Equal(new[] { "place_1", "place_2" }, Host.Objects.Where(g => g.name == "StarRoot").Select(g => g.GetComponent<UISprite>().spriteName).OrderBy(n => n));
+		Click("Button_Back");
+		Assert.Equal("MENU", Scene);
 		NoErrors();
 	}
 }

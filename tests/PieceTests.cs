@@ -44,11 +44,13 @@ public class DiamondAndMazeTests : Game
 		Assert.Equal(new Vector3(5.1f, 0, 10.2f), grid.DiamondObject[1, 2].transform.position);
 		Assert.Equal(0, grid.DiamondColor[6, 4] + grid.DiamondColor[7, 5]);
 		Assert.All(Enumerable.Range(1, 12).SelectMany(x => Enumerable.Range(1, 8).Select(y => grid.DiamondColor[x, y])).Where(c => c != 0), c => Assert.InRange(c, 1, 5));
-		int group = SameColourGroup((float[,])grid.DiamondColor.Clone(), 3, 3);
+		var (x, y) = Enumerable.Range(1, 12).SelectMany(i => Enumerable.Range(1, 8).Select(j => (i, j)))
+			.First(c => grid.DiamondColor[c.i, c.j] != 0 && SameColourGroup(grid.DiamondColor, c.i, c.j) > 2);
+		int group = SameColourGroup(grid.DiamondColor, x, y);
 		GameObject player = Scenes.Obj("Player2");
-		Host.Collide(grid.DiamondObject[3, 3], player, 2.9f);
+		Host.Collide(grid.DiamondObject[x, y], player, 2.9f);
 		Assert.Equal(0, grid.diamonds_destroyed);
-		Host.Collide(grid.DiamondObject[3, 3], player, 3);
+		Host.Collide(grid.DiamondObject[x, y], player, 3);
 		Assert.Equal(group, grid.points_pl2);
 		Assert.Equal(group, grid.diamonds_destroyed);
 		Assert.True(Played("diamond_expl"));
