@@ -87,5 +87,13 @@ public abstract class Game
 		return piece;
 	}
 
+	/// <summary>A component that the pieces under test look up, its own scripts switched off.</summary>
+	protected static T Off<T>(string name) where T : MonoBehaviour
+	{
+		T component = null;
+		Host.Build(() => { component = Scenes.Obj(name).AddComponent<T>(); component.enabled = false; });
+		return component;
+	}
+
 	protected static void Near(float expected, float actual, float tolerance = 0.01f) { Assert.InRange(actual, expected - tolerance, expected + tolerance); }
 }

@@ -9,18 +9,11 @@ public class OldControllerTests : Game
 		return Enumerable.Range(1, 4).Select(i => { GameObject car = Scenes.Obj("Car" + i); car.AddComponent<Rigidbody>(); return car; }).ToArray();
 	}
 
-	/// <summary>The start lights object these controllers look up, its own countdown left off.</summary>
-	static StartLights Lamps()
-	{
-		StartLights lamps = null;
-		Host.Build(() => { lamps = Scenes.Obj("0_START_LIGHTS").AddComponent<StartLights>(); lamps.enabled = false; });
-		return lamps;
-	}
 
 	[Fact]
 	public void RemoteControlScriptRampsThePushOnlyOnceControlsAreOnAndAddsTheStartBonus()
 	{
-		Lamps();
+		Off<StartLights>("0_START_LIGHTS");
 		GameObject[] cars = Cars();
 		RemoteControlScript control = Place<RemoteControlScript>("RC", r => { r.PlayerOneCAR = cars[0]; r.PlayerTwoCAR = cars[1]; r.PlayerTreCAR = cars[2]; r.PlayerFouCAR = cars[3]; });
 		Host.Frame();
@@ -74,7 +67,7 @@ public class OldControllerTests : Game
 	{
 		Pref("ChargeTime_pp", 0.02f);
 		Pref("MAXCHARGE_pp", 1000);
-		Lamps();
+		Off<StartLights>("0_START_LIGHTS");
 		Scenes.Obj("pauseMenu");
 		GameObject[] cars = Cars();
 		RC_Charger_OLD charger = Place<RC_Charger_OLD>("OldCharger", c =>
@@ -107,8 +100,8 @@ public class OldControllerTests : Game
 	/// <summary>The remote control that the start lights switch on; its own scripts stay off here.</summary>
 	static RC_Charger Charger(GameObject car)
 	{
-		RC_Charger charger = null;
-		Host.Build(() => { charger = Scenes.Obj("!RemoteControl").AddComponent<RC_Charger>(); charger.enabled = false; charger.PlayerOneCAR = car; });
+		RC_Charger charger = Off<RC_Charger>("!RemoteControl");
+		charger.PlayerOneCAR = car;
 		return charger;
 	}
 

@@ -251,18 +251,10 @@ public class MovingPieceTests : Game
 		Assert.Equal(new Vector3(0, 0, 10), endless.transform.position);
 	}
 
-	/// <summary>The remote control whose startTrial the level pieces poll; its own scripts stay off here.</summary>
-	static RC_Charger Controls()
-	{
-		RC_Charger charger = null;
-		Host.Build(() => { charger = Scenes.Obj("!RemoteControl").AddComponent<RC_Charger>(); charger.enabled = false; });
-		return charger;
-	}
-
 	[Fact]
 	public void BlockersAndGravityWaitForTheControls()
 	{
-		RC_Charger charger = Controls();
+		RC_Charger charger = Off<RC_Charger>("!RemoteControl");
 		GameObject b = Scenes.Obj("B");
 		b.transform.localPosition = new Vector3(0, 0, 10);
 		Blocker_A1 blocker = Place<Blocker_A1>("Blocker", x => x.locationB = b.transform);
