@@ -208,6 +208,7 @@ public static class Scenes
 		lobby.bots_question_root.transform.localPosition = new Vector3(0, -2500, 0);
 		Button("Button_Robots", root, "Goto_RealGame_withBots", lobby.bots_question_root);
 		Button("Button_Alone", root, "alone_button", lobby.bots_question_root);
+		Button("Button_Cancel", root, "hide_the_question", lobby.bots_question_root);
 		Button("Button_Quit", root, "QuitIt");
 		Fill(lobby);
 		Achievement(lobby);

@@ -129,7 +129,9 @@ public class RoundTests : Game
 		Assert.Null(Find("Game_stats"));
 		Assert.Null(Find("Score_NGUI"));
 		Round(1, 1, 1, 0, 0);
-		Click("BackButton");
+		Host.Touch(500, 500);
+		Assert.StartsWith("level_", Scene);
+		Host.Touch(50, 50);
 		Assert.Equal("MENU", Scene);
 		Assert.Null(Find("Game_stats"));
 		Assert.Null(Find("Score_NGUI"));

@@ -464,6 +464,9 @@ namespace UnityEngine
 			Engine.EndOfFrame();
 		}
 
+		/// <summary>A touch begins at that screen point for the next frame.</summary>
+		public static void Touch(float x, float y) { Input.touches.Add(new Touch { phase = TouchPhase.Began, position = new Vector2(x, y) }); Frame(); }
+
 		/// <summary>The key is down for the next frame.</summary>
 		public static void Key(string key) { Input.keysDown.Add(key.ToLowerInvariant()); Frame(); }
 		public static void Axis(string name, float value) { Input.axes[name] = value; }
