@@ -54,7 +54,6 @@ namespace UnityEngine
 		internal bool activeSelf = true, keptOnLoad, isAsset;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
