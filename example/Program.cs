@@ -17,8 +17,9 @@ public static class Program
 			string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 			if (w.Length == 0) continue;
 			Console.WriteLine("> " + line.Trim());
-			GameObject target = w.Length > 1 && w[0] != "wait" && w[0] != "key" ? Host.Find(w[1]) : null;
-			if (w.Length > 1 && target == null && w[0] != "wait" && w[0] != "key") { Console.WriteLine("no object " + w[1]); continue; }
+			bool named = w.Length > 1 && w[0] != "wait" && w[0] != "key" && w[0] != "axis";
+			GameObject target = named ? Host.Find(w[1]) : null;
+			if (named && target == null) { Console.WriteLine("no object " + w[1]); continue; }
 			switch (w[0])
 			{
 				case "wait": Host.Run(Number(w[1])); break;
@@ -26,11 +27,16 @@ public static class Program
 				case "press": Host.Press(target); break;
 				case "release": Host.Release(target); break;
 				case "key": Host.Key(w[1]); break;
+				case "axis": Host.Axis(w[1], Number(w[2])); break;
 				case "slide": target.GetComponent<UISlider>().sliderValue = Number(w[2]); break;
 				case "hit": Host.Collide(target, Host.Find(w[2]), Number(w[3])); break;
 				case "enter": Host.Trigger(target, Host.Find(w[2])); break;
-				case "show": foreach (string shown in Host.Screen()) Console.WriteLine("  " + shown); break;
-				default: Console.WriteLine("commands: wait S, click/press/release/check NAME, key KEY, slide NAME V, hit NAME OTHER SPEED, enter NAME OTHER, show"); break;
+				case "show":
+					foreach (string shown in Host.Screen()) Console.WriteLine("  " + shown);
+					foreach (GameObject g in Host.Objects)
+						if (g.activeInHierarchy && g.rigidbody) Console.WriteLine("  " + g.name + " at (" + Mathf.Round(g.transform.position.x) + ", " + Mathf.Round(g.transform.position.y) + ", " + Mathf.Round(g.transform.position.z) + ")");
+					break;
+				default: Console.WriteLine("commands: wait S, click/press/release/check NAME, key KEY, axis NAME V, slide NAME V, hit NAME OTHER SPEED, enter NAME OTHER, show"); break;
 			}
 		}
 	}

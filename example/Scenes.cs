@@ -19,6 +19,7 @@ public static class Scenes
 		Host.Register("QUIT_SCENE", () => Obj("QuitScene").AddComponent<quitscene_events>());
 		Host.Register("OTHER", () => Obj("Options").AddComponent<Options_events>());
 		Host.Register("CREDITS", Credits);
+		Host.Register("OLD_CONTROLS", OldControls);
 	}
 
 	public static GameObject Obj(string name, GameObject parent = null, string tag = null)
@@ -120,7 +121,11 @@ public static class Scenes
 		GameObject control = Obj("!RemoteControl", null, "RemoteControl");
 		RC_Charger charger = control.AddComponent<RC_Charger>();
 		PhysicMaterial material = new PhysicMaterial { name = "CarMaterial" };
-		GameObject crash = Host.Asset(new GameObject("Crash_particles"));
+		GameObject crash = new GameObject("Crash_particles");
+		ParticleEmitter emitter = crash.AddComponent<ParticleEmitter>();
+		emitter.minSize = 0.5f; emitter.maxSize = 1; emitter.localVelocity = new Vector3(0, 3, 0);
+		crash.AddComponent<ParticleScale>().particleScale = 2;
+		Host.Asset(crash);
 		GameObject[] cars = new GameObject[5];
 		for (int i = 1; i <= 4; i++)
 		{
@@ -128,12 +133,19 @@ public static class Scenes
 			root.transform.position = new Vector3(i % 2 == 0 ? 20 : -20, 0, i > 2 ? 20 : -20);
 			if (arena) root.AddComponent<pl_startpoint>();
 			cars[i] = Obj("Player" + i, root, "player");
+			cars[i].transform.position = root.transform.position;
 			cars[i].AddComponent<Rigidbody>();
 			cars[i].AddComponent<Collider>().sharedMaterial = material;
 			dash_collider_script dash = cars[i].AddComponent<dash_collider_script>();
 			dash.iAmPlayer = i;
 			dash.Crash_particles_prefab = crash;
 			Fill(Obj("HeadModel", root).AddComponent<Player_RightHeadModel>());
+			if (arena)
+			{
+				joystick_rotator stick = Obj("Joystick" + i, root).AddComponent<joystick_rotator>();
+				Fill(stick);
+				stick.FingerHitPoint.localPosition = new Vector3(3, 0, 4);
+			}
 			GameObject button = Button("ButtonP" + i, control, "p" + i + "_gas", Obj("ButtonP" + i + "_root"), UIButtonMessage.Trigger.OnPress);
 			Message(button, control, "p" + i + "_gas_stop", UIButtonMessage.Trigger.OnRelease);
 			button.AddComponent<UISprite>().spriteName = "playerButton_button";
@@ -143,6 +155,7 @@ public static class Scenes
 		charger.Nowhere.AddComponent<Rigidbody>();
 		charger.Nowhere.AddComponent<Collider>().sharedMaterial = material;
 		charger.Camera_Main_OBJ = Obj("Camera");
+		charger.pushIndHUGE = 2.5f;
 		return charger;
 	}
 
@@ -245,7 +258,9 @@ public static class Scenes
 		killzone_object zone = fall.AddComponent<killzone_object>();
 		zone.midpoint_script = middle;
 		zone.checkAIstates_script = seats;
-		Fill(Obj("StartLights").AddComponent<StartLights_NGUI>());
+		int level = int.Parse(Application.loadedLevelName.Substring(6));
+		if (level == 12) Fill(Obj("0_START_LIGHTS").AddComponent<StartLights>());
+		else Fill(Obj("StartLights").AddComponent<StartLights_NGUI>());
 		Obj("SP_shuffler").AddComponent<SP_shuffler_script>();
 		charger.PauseBG = Obj("PauseBG");
 		charger.PauseBG.AddComponent<UISprite>().spriteName = "pause_bg";
@@ -259,6 +274,158 @@ public static class Scenes
 		back.AddComponent<GUITexture>();
 		back.AddComponent<btn_backtoMainMenu>();
 		Achievement(null);
+		Pieces(level, goal);
+	}
+
+	static GameObject Prefab(string name)
+	{
+		return Host.Asset(new GameObject(name));
+	}
+
+	/// <summary>A coloured model: the renderer that the diamond's paint messages colour.</summary>
+	static GameObject Model(string name, GameObject parent)
+	{
+		GameObject model = Obj(name, parent);
+		model.AddComponent<Renderer>();
+		model.AddComponent<Diamond_Paint>();
+		return model;
+	}
+
+	public static GameObject DiamondPrefab()
+	{
+		GameObject prefab = new GameObject("Diamond");
+		Diamond_Single diamond = prefab.AddComponent<Diamond_Single>();
+		diamond.box_viz = Obj("box_viz", prefab);
+		diamond.diamond_fbx = Model("diamond_fbx", prefab);
+		diamond.box_fbx = Model("box_fbx", prefab);
+		return Host.Asset(prefab);
+	}
+
+	/// <summary>The box's visible mesh, whose vertex colours the boxes paint.</summary>
+	static GameObject Mesh(Component box)
+	{
+		MeshFilter filter = Obj("box_viz_fbx", box.gameObject).AddComponent<MeshFilter>();
+		filter.sharedMesh = new Mesh { vertices = new Vector3[3] };
+		return filter.gameObject;
+	}
+
+	static GameObject Body(string name, Vector3 position)
+	{
+		GameObject body = Obj(name);
+		body.transform.position = position;
+		body.AddComponent<Collider>();
+		return body;
+	}
+
+	static GameObject MazeWall(string name, bool horizontal)
+	{
+		GameObject wall = new GameObject(name);
+		BreackableBoxMAZE box = wall.AddComponent<BreackableBoxMAZE>();
+		box.Horizontal = horizontal;
+		box.box_viz_fbx = Mesh(box);
+		box.StartColor = new Color(0, 0, 1);
+		box.newColor = new Color(1, 0, 0);
+		Fill(box);
+		return Host.Asset(wall);
+	}
+
+	/// <summary>What each level holds beside the arena.</summary>
+	static void Pieces(int level, GameObject goal)
+	{
+		GameObject corner = Obj("StartCorner");
+		corner.transform.position = new Vector3(-35, 0, -25);
+		if (level == 1)
+		{
+			Diamond_Main grid = Obj("Diamonds").AddComponent<Diamond_Main>();
+			grid.DiamondPrefab = DiamondPrefab(); grid.StartCorner = corner; grid.RealGoal = goal.GetComponent<goalObject>();
+		}
+		if (level == 2)
+		{
+			MAZEGENER maze = Obj("Maze").AddComponent<MAZEGENER>();
+			maze.StartCorner = corner; maze.RealGoal = goal.GetComponent<goalObject>();
+			maze.WallVertPrefab = Prefab("WallVert"); maze.WallHorzPrefab = Prefab("WallHorz"); maze.WallCornerPrefab = Prefab("WallCorner");
+			maze.WallVertBreackable = MazeWall("WallVertBreakable", false); maze.WallHorzBreackable = MazeWall("WallHorzBreakable", true);
+		}
+		if (level == 3)
+		{
+			Transform flash = Prefab("Flash").transform;
+			for (int i = 1; i <= 2; i++)
+			{
+				BreackableBox box = Body("Box" + i, new Vector3(-10 * i, 0, 0)).AddComponent<BreackableBox>();
+				box.BoxHealth = i; box.box_viz_fbx = Mesh(box); box.StartColor = new Color(0, 0, 1); box.newColor = new Color(1, 0, 0);
+				Fill(box);
+				EXPLOSION mine = Body("Mine" + i, new Vector3(30 * i - 45, 0, -15)).AddComponent<EXPLOSION>();
+				mine.prefab = flash;
+			}
+			Collision_Tween skull = Body("Skull", new Vector3(0, 0, -10)).AddComponent<Collision_Tween>();
+			skull.immortal = true; skull.box_viz_fbx = Mesh(skull); skull.newColor = new Color(1, 0, 0);
+			Fill(skull);
+			Obj("Shortlived").AddComponent<deathWish>();
+		}
+		if (level == 4)
+		{
+			Diamond_Main_Cross cross = Obj("Diamonds").AddComponent<Diamond_Main_Cross>();
+			cross.DiamondPrefab = DiamondPrefab(); cross.StartCorner = corner; cross.RealGoal = goal.GetComponent<goalObject>();
+		}
+		if (level == 5)
+		{
+			Diamond_Main_Bomb bombs = Obj("Bombs").AddComponent<Diamond_Main_Bomb>();
+			bombs.BombPrefab = Prefab("Bomb"); bombs.StartCorner = corner; bombs.RealGoal = goal.GetComponent<goalObject>();
+		}
+		if (level == 6)
+		{
+			Diamond_Main_FOREVERALONE alone = Obj("Bombs").AddComponent<Diamond_Main_FOREVERALONE>();
+			alone.BombPrefab = Prefab("Bomb"); alone.StartCorner = corner; alone.RealGoal = goal.GetComponent<goalObject>();
+		}
+		if (level == 7)
+		{
+			Flipper flipper = Obj("Flipper").AddComponent<Flipper>();
+			flipper.GoalRoot_OBJ = Obj("FlipperRoot"); flipper.FlipAmount = 90; flipper.FlipTime = 1;
+			Body("FlipZone", Vector3.zero).AddComponent<Flipper_trigger>().Flipper_script = flipper;
+		}
+		if (level == 8)
+		{
+			RunningGoal running = Obj("RunningGoal").AddComponent<RunningGoal>();
+			running.GoalRoot_OBJ = goal;
+			Body("RunZone", new Vector3(0, 0, -10)).AddComponent<RunningGoal_Trigger>().RunningGoal_script = running;
+		}
+		if (level == 9)
+		{
+			RunningGoal_infinity endless = Obj("RunningGoal").AddComponent<RunningGoal_infinity>();
+			endless.GoalRoot_OBJ = goal; endless.goalState = 1;
+			Fill(endless);
+			GameObject[] positions = { endless.GoalPosition1, endless.GoalPosition2, endless.GoalPosition3, endless.GoalPosition4, endless.GoalPosition5, endless.GoalPosition6 };
+			for (int i = 1; i <= 6; i++)
+			{
+				positions[i - 1].transform.position = new Vector3(i * 10 - 35, 0, i % 2 == 0 ? 20 : -20);
+				RunningGoal_Trigger_Infinity zone = Body("RunZone" + i, positions[i - 1].transform.position).AddComponent<RunningGoal_Trigger_Infinity>();
+				zone.RunningGoal_script = endless; zone.TriggerNumb = i;
+			}
+		}
+		if (level == 10)
+		{
+			Blocker_A1 blocker = Obj("Blocker").AddComponent<Blocker_A1>();
+			blocker.locationB = Obj("BlockerB").transform;
+			blocker.locationB.localPosition = new Vector3(0, 0, 10);
+			GameObject balls = Body("Balls", new Vector3(-10, 0, 0)), boulder = Body("Boulder", new Vector3(10, 0, 0));
+			balls.AddComponent<Rigidbody>();
+			balls.AddComponent<Gravit1_pallomeri>();
+			boulder.AddComponent<Rigidbody>();
+			boulder.AddComponent<Gravit2_Indiana>();
+		}
+		if (level == 11)
+		{
+			for (int i = 1; i <= 2; i++)
+			{
+				Electrode_tween electrode = Obj("Electrode" + i).AddComponent<Electrode_tween>();
+				electrode.Rotate_time = 4; electrode.Rotate_CCW = i == 1;
+			}
+			PentaGear_Ignorecolliders gear = Body("PentaGear", Vector3.zero).AddComponent<PentaGear_Ignorecolliders>();
+			GameObject[] walls = new GameObject[6];
+			for (int i = 0; i < 6; i++) walls[i] = Body("GearWall" + (i + 1), new Vector3(i * 3 - 8, 0, 8));
+			gear.IgnoreThis1 = walls[0]; gear.IgnoreThis2 = walls[1]; gear.IgnoreThis3 = walls[2];
+			gear.IgnoreThis4 = walls[3]; gear.IgnoreThis5 = walls[4]; gear.IgnoreThis6 = walls[5];
+		}
 	}
 
 	public static void Score()
@@ -280,6 +447,8 @@ public static class Scenes
 		star.StarRoot = Obj("StarRoot", win);
 		star.star_texture = star.StarRoot.AddComponent<UISprite>();
 		star.star_texture.spriteName = "place_" + place;
+		star.Color1 = new Color(1, 0, 0); star.Color2 = new Color(0, 0, 1); star.Color3 = new Color(0, 1, 0); star.Color4 = new Color(1, 1, 0);
+		star.Color1_star = star.Color2_star = star.Color3_star = star.Color4_star = new Color(1, 1, 1);
 		return Host.Asset(win);
 	}
 
@@ -306,5 +475,46 @@ public static class Scenes
 		root.AddComponent<credits_events>();
 		root.AddComponent<credits_scene_events>();
 		Button("Button_Back", root, "back_to_other");
+	}
+
+	/// <summary>A button whose press sends pN_gas and whose release sends pN_gas_stop to target.</summary>
+	static void GasButton(string name, GameObject target, int player)
+	{
+		GameObject button = Button(name, target, "p" + player + "_gas", null, UIButtonMessage.Trigger.OnPress);
+		Message(button, target, "p" + player + "_gas_stop", UIButtonMessage.Trigger.OnRelease);
+	}
+
+	static GameObject Driven(string name, Vector3 position)
+	{
+		GameObject body = Body(name, position);
+		body.AddComponent<Rigidbody>();
+		return body;
+	}
+
+	/// <summary>The older and test controllers, which no scene of the game loads any more.</summary>
+	public static void OldControls()
+	{
+		GameObject control = Obj("!RemoteControl", null, "RemoteControl");
+		RemoteControlScript remote = control.AddComponent<RemoteControlScript>();
+		remote.PlayerOneCAR = Driven("OldCar1", new Vector3(-20, 0, -20)); remote.PlayerTwoCAR = Driven("OldCar2", new Vector3(20, 0, -20));
+		remote.PlayerTreCAR = Driven("OldCar3", new Vector3(-20, 0, 20)); remote.PlayerFouCAR = Driven("OldCar4", new Vector3(20, 0, 20));
+		StartLights_OLD lamps = Obj("0_START_LIGHTS").AddComponent<StartLights_OLD>();
+		lamps.Charger = false;
+		Fill(lamps);
+		GameObject coins = Obj("Kolikko");
+		coins.AddComponent<RC_Kolikko>().Kolikko = Driven("Coin", new Vector3(0, 0, 40));
+		for (int i = 1; i <= 4; i++)
+		{
+			GasButton("OldP" + i, control, i);
+			GasButton("CoinP" + i, coins, i);
+		}
+		Driven("Spinner", new Vector3(-40, 0, 0)).AddComponent<c>();
+		Driven("Control", new Vector3(-40, 0, 10)).AddComponent<ControlScript>();
+		Driven("Turner", new Vector3(-40, 0, 20)).AddComponent<ControlScript1>();
+		Driven("Ninja", new Vector3(-40, 0, 30)).AddComponent<Ninja_spinner_control>();
+		Obj("Selection").AddComponent<PlayerSelection>();
+		GameObject start = Obj("StartButton");
+		start.AddComponent<GUITexture>();
+		start.AddComponent<start_game_menu>();
 	}
 }

@@ -96,10 +96,12 @@ public class Game_stats : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The round is skipped and not counted.
+	/// The round is skipped and not counted; the current level counts as played, so the next one
+	/// is drawn.
 	/// </summary>
 	public virtual void SkipIt ()
 	{
+		LevelsPlayed[int.Parse(Application.loadedLevelName.Substring(6))] = 1;
 		RandomizeLevel();
 	}
 

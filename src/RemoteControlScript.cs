@@ -60,14 +60,14 @@ public class RemoteControlScript : MonoBehaviour
 	public bool startTrial = true;
 
 	public GameObject SL_obj;
-	public StartLights StartLights_script;
+	public StartLights_OLD StartLights_script;
 
 
 	// Use this for initialization
 	void Start () 
 	{
 		SL_obj = GameObject.Find("0_START_LIGHTS");
-		StartLights_script = (StartLights)SL_obj.GetComponent(typeof(StartLights));
+		StartLights_script = (StartLights_OLD)SL_obj.GetComponent(typeof(StartLights_OLD));
 	}
 
 	void Update()

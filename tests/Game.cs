@@ -10,7 +10,10 @@ using Xunit;
 
 public abstract class Game
 {
-	protected Game()
+	protected Game() { Restart(); }
+
+	/// <summary>A clean engine with the example's scenes registered.</summary>
+	protected static void Restart()
 	{
 		Host.Reset();
 		Scenes.RegisterAll();

@@ -11,31 +11,29 @@ public class OldControllerTests : Game
 
 
 	[Fact]
-	public void RemoteControlScriptRampsThePushOnlyOnceControlsAreOnAndAddsTheStartBonus()
+	public void TheOldLampsGiveAPressOnGreenTheBonusRuleOutAnEarlyPressAndSwitchTheControlsOn()
 	{
-		Off<StartLights>("0_START_LIGHTS");
-		GameObject[] cars = Cars();
-		RemoteControlScript control = Place<RemoteControlScript>("RC", r => { r.PlayerOneCAR = cars[0]; r.PlayerTwoCAR = cars[1]; r.PlayerTreCAR = cars[2]; r.PlayerFouCAR = cars[3]; });
+		Open("OLD_CONTROLS");
+		StartLights_OLD lamps = Get<StartLights_OLD>("0_START_LIGHTS");
+		RemoteControlScript control = Get<RemoteControlScript>("!RemoteControl");
+		while (!lamps.red_2.enabled) Wait(0.1f);
+		Host.Press(Find("OldP3"));
+		while (!lamps.green_4.enabled) Wait(0.1f);
+		Wait(0.15f);
+		Host.Press(Find("OldP1"));
+		Host.Release(Find("OldP1"));
+		Assert.Equal(0, control.p3_push);
+		while (control.startTrial) Wait(0.1f);
 		Host.Frame();
-		control.SendMessage("p1_gas");
-		Wait(0.5f);
-		Assert.Equal(0, control.p1_push);
-		control.PlayerControls_Active();
-		Wait(0.1f);
-		Assert.InRange(control.p1_push, 0.15f, 0.8f);
+		Near(49.7f, control.forwardMoveAmount_p1);
 		Wait(0.3f);
-		Assert.Equal(1, control.p1_push);
-		Near(49.7f, control.forwardMoveAmount_p1);
-		Assert.True(Vector3.Dot(cars[0].GetComponent<Rigidbody>().velocity, new Vector3(-1, 0, 0)) > 0);
-		control.p1_gas_stop();
-		control.SendMessage("GivePlayer1_StartBonus");
-		control.SendMessage("GivePlayer2_StartBonus");
-		Host.Frame();
-		Near(49.7f, control.forwardMoveAmount_p1);
-		Near(49.7f, control.forwardMoveAmount_p2);
-		Wait(3.1f);
+		Assert.Equal(1, control.p3_push);
+		Near(49.7f, control.forwardMoveAmount_p3);
+		Assert.True(Vector3.Dot(Find("OldCar1").rigidbody.velocity, new Vector3(-1, 0, 0)) > 0);
+		Wait(2.8f);
 		Near(-0.3f, control.forwardMoveAmount_p1);
-		Assert.Equal("Speed:50", GUI_Labels().Single());
+		Assert.Contains("Speed:50", GUI_Labels());
+		NoErrors();
 	}
 
 	static string[] GUI_Labels() { return Host.Screen().Where(l => l.StartsWith("GUI: ")).Select(l => l.Substring(6).TrimEnd('"')).ToArray(); }
@@ -43,21 +41,20 @@ public class OldControllerTests : Game
 	[Fact]
 	public void FourPushesMoveOneCoinAndOppositePlayersCancel()
 	{
-		GameObject coin = Scenes.Obj("Coin");
-		coin.AddComponent<Rigidbody>();
-		RC_Kolikko kolikko = Place<RC_Kolikko>("Kolikko", k => k.Kolikko = coin);
-		Host.Frame();
-		kolikko.SendMessage("p1_gas");
-		kolikko.SendMessage("p3_gas");
+		Open("OLD_CONTROLS");
+		RC_Kolikko kolikko = Get<RC_Kolikko>("Kolikko");
+		Rigidbody coin = Find("Coin").rigidbody;
+		Host.Press(Find("CoinP1"));
+		Host.Press(Find("CoinP3"));
 		Wait(0.15f);
 		Assert.Equal(1, kolikko.p1_push);
-		Near(0, coin.GetComponent<Rigidbody>().velocity.z);
-		kolikko.p3_gas_stop();
+		Near(0, coin.velocity.z);
+		Host.Release(Find("CoinP3"));
 		Wait(0.1f);
-		Assert.True(coin.GetComponent<Rigidbody>().velocity.z > 0);
-		kolikko.SendMessage("p2_gas");
+		Assert.True(coin.velocity.z > 0);
+		Host.Press(Find("CoinP2"));
 		Wait(0.15f);
-		Assert.True(coin.GetComponent<Rigidbody>().velocity.x < 0);
+		Assert.True(coin.velocity.x < 0);
 		Wait(1);
 		Assert.Equal(0, kolikko.p1_push, 0.001);
 	}
@@ -97,51 +94,35 @@ public class OldControllerTests : Game
 		Assert.Equal(6, Time.timeScale);
 	}
 
-	/// <summary>The remote control that the start lights switch on; its own scripts stay off here.</summary>
-	static RC_Charger Charger(GameObject car)
-	{
-		RC_Charger charger = Off<RC_Charger>("!RemoteControl");
-		charger.PlayerOneCAR = car;
-		return charger;
-	}
-
 	[Fact]
 	public void TheThreeDLampsCountDownAndSwitchTheControlsOn()
 	{
-		RC_Charger charger = Charger(Cars()[0]);
-		Random.seed = 1;
-		StartLights lamps = Place<StartLights>("0_START_LIGHTS", l => Scenes.Fill(l));
-		Host.Frame();
+		Round(12, 1, 1, 0, 0);
+		RC_Charger charger = Get<RC_Charger>("!RemoteControl");
+		StartLights lamps = Get<StartLights>("0_START_LIGHTS");
 		Assert.Equal(new Vector3(0, 2, 0), lamps.sl3_green_obj.transform.localPosition);
-		float wait = 4;
-		while (charger.startTrial && wait < 30) { Wait(0.5f); wait += 0.5f; }
+		while (charger.startTrial && Time.timeSinceLevelLoad < 30) Wait(0.5f);
 		Assert.False(charger.startTrial);
 		Assert.Equal(Vector3.zero, lamps.sl3_green_obj.transform.localPosition);
-		Assert.InRange(wait, 2 + 3 * 4, 2 + 3 * 7 + 1);
+		Assert.InRange(Time.timeSinceLevelLoad, 2 + 3 * 4, 2 + 3 * 7 + 1);
 		Wait(0.6f);
 		Assert.Null(Find("0_START_LIGHTS"));
 	}
 
-	[Theory]
-	[InlineData(false, true)]
-	[InlineData(true, false)]
-	public void TheGuiLampsGiveTheStartBonusToAPressOnGreenButNotAfterAnEarlyOne(bool early, bool bonus)
+	[Fact]
+	public void TheGuiLampsWithTheChargerGiveItTheStartBonus()
 	{
 		GameObject car = Cars()[0];
-		RC_Charger charger = Charger(car);
+		RC_Charger charger = Off<RC_Charger>("!RemoteControl");
+		charger.PlayerOneCAR = car;
 		StartLights_OLD lamps = Place<StartLights_OLD>("Lamps", l => Scenes.Fill(l));
 		Host.Frame();
-		Wait(1.1f);
-		Assert.True(lamps.red_1.enabled && !lamps.red_2.enabled);
-		while (!lamps.red_2.enabled) Wait(0.1f);
-		if (early) lamps.P1_TRY();
 		while (!lamps.green_4.enabled) Wait(0.1f);
 		Wait(0.15f);
 		lamps.P1_TRY();
 		while (charger.startTrial) Wait(0.1f);
 		Host.Frame();
-		Assert.Equal(bonus, car.GetComponent<Rigidbody>().velocity.x > 0);
-		Assert.False(lamps.green_4.enabled);
+		Assert.True(car.GetComponent<Rigidbody>().velocity.x > 0);
 		Wait(1.1f);
 		Assert.Null(Find("Lamps").GetComponent<StartLights_OLD>());
 	}
@@ -149,26 +130,25 @@ public class OldControllerTests : Game
 	[Fact]
 	public void KeyboardDrivesPushAndTurnTheirBodies()
 	{
+		Open("OLD_CONTROLS");
 		Host.Axis("Vertical", 1);
 		Host.Axis("Horizontal", 1);
-		ControlScript control = Place<ControlScript>("Control", c => c.gameObject.AddComponent<Rigidbody>());
-		ControlScript1 turner = Place<ControlScript1>("Turner", c => c.gameObject.AddComponent<Rigidbody>());
-		c spinner = Place<c>("Spinner", c => c.gameObject.AddComponent<Rigidbody>());
-		Ninja_spinner_control ninja = Place<Ninja_spinner_control>("Ninja", c => c.gameObject.AddComponent<Rigidbody>());
+		Rigidbody control = Find("Control").rigidbody, turner = Find("Turner").rigidbody, spinner = Find("Spinner").rigidbody, ninja = Find("Ninja").rigidbody;
+		float turned = turner.transform.localRotation.eulerAngles.y;
 		Host.Frame();
 		Host.Frame();
-		Assert.True(control.rigidbody.velocity.x < 0 && control.rigidbody.angularVelocity.y > 0);
-		Assert.True(turner.rigidbody.velocity.x < 0);
-		Near(4, turner.transform.localRotation.eulerAngles.y, 0.1f);
-		Assert.True(spinner.rigidbody.velocity.y > 0 && spinner.rigidbody.angularVelocity.z < 0);
-		Assert.True(ninja.rigidbody.velocity.y > 0 && ninja.rigidbody.angularVelocity.z < 0);
+		Assert.True(control.velocity.x < 0 && control.angularVelocity.y > 0);
+		Assert.True(turner.velocity.x < 0);
+		Near(turned + 4, turner.transform.localRotation.eulerAngles.y, 0.1f);
+		Assert.True(spinner.velocity.y > 0 && spinner.angularVelocity.z < 0);
+		Assert.True(ninja.velocity.y > 0 && ninja.angularVelocity.z < 0);
 	}
 
 	[Fact]
-	public void PlayerSelectionTogglesSeatsByKeyAtMostEveryTwoSeconds()
+	public void PlayerSelectionTogglesSeatsByKeyAtMostEveryTwoSecondsAndStartGoesToTheLobby()
 	{
-		PlayerSelection selection = Place<PlayerSelection>("Selection");
-		Host.Frame();
+		Open("OLD_CONTROLS");
+		PlayerSelection selection = Get<PlayerSelection>("Selection");
 		Host.Key("1");
 		Host.Key("3");
 		Host.Key("1");
@@ -178,5 +158,7 @@ public class OldControllerTests : Game
 		Host.Key("1");
 		Assert.False(selection.player1_active);
 		Assert.Contains("Player1Active:False", GUI_Labels());
+		Click("StartButton");
+		Assert.Equal("PRE_GAME_SCREEN", Scene);
 	}
 }

@@ -54,7 +54,9 @@ public class ResultsTests : Game
 		Wait(2.1f);
 		Assert.Equal(new[] { "P1_statevis Win1(Clone)", "P2_statevis Win2(Clone)", "P3_statevis Win2(Clone)" },
 			Host.Objects.Where(g => g.name.StartsWith("Win")).Select(g => g.transform.parent.name + " " + g.name).OrderBy(s => s));
+		Assert.Equal(new Color(0, 1, 0), Host.Objects.Single(g => g.name == "Win2(Clone)" && g.transform.parent.name == "P3_statevis").GetComponent<star_corner>().ray_texture.color);
 		Wait(18);
+		Assert.True(Played("GoalExplosion"));
 		Assert.Equal("21 :diam:", Get<UILabel>("money_numb_label").text);
 		Assert.Equal(22, AudioController.Played.Count(s => s == "diamond"));
 		Assert.Empty(Store);

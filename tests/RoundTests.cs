@@ -112,7 +112,7 @@ public class RoundTests : Game
 		Assert.Equal(6, Time.timeScale);
 		Assert.Equal(new Vector3(0, -1500, 0), Find("PauseBG").transform.localPosition);
 		Click("Button_Skip");
-		Assert.StartsWith("level_", Scene);
+		Assert.Equal("level_2", Scene);
 		Assert.Equal(0, stats.player1_winned_games + stats.player2_winned_games);
 		NoErrors();
 	}

@@ -107,6 +107,7 @@ namespace UnityEngine
 		public Collider collider { get { return gameObject.collider; } }
 		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 		public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity 4 engine's rendering parts (UnityEngine) that the game touches: GUITexture
-// (a screen rectangle with a hit test), Mesh and MeshFilter (vertices and colours), ParticleSystem
-// and the legacy ParticleEmitter (their numbers only). Nothing is drawn.
+// (a screen rectangle with a hit test), Mesh and MeshFilter (vertices and colours), Renderer and
+// Material (a colour), ParticleSystem and the legacy ParticleEmitter (their numbers only). Nothing
+// is drawn.
 using System.Linq;
 
 namespace UnityEngine
@@ -30,6 +31,18 @@ namespace UnityEngine
 				return instance;
 			}
 		}
+	}
+
+	public class Material : Object
+	{
+		public Color color = new Color(1, 1, 1);
+	}
+
+	public class Renderer : Component
+	{
+		Material instance;
+		/// <summary>This renderer's own material, made on first use.</summary>
+		public Material material { get { return instance ?? (instance = new Material()); } }
 	}
 
 	public class ParticleSystem : Component
