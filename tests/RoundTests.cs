@@ -22,6 +22,7 @@ public class RoundTests : Game
 		Assert.Equal("Level 4", Get<UILabel>("level_label_1").text);
 		Assert.True(Find("NEWPLAYER1").activeInHierarchy && Find("NEWPLAYER2").activeInHierarchy);
 		Assert.False(Find("NEWPLAYER3").activeInHierarchy || Find("NEWPLAYER4").activeInHierarchy);
+		Assert.Equal(Find("NEWPLAYER2").transform.position, Find("Player2").transform.position);
 		Assert.Null(Find("P1AI"));
 		Assert.NotNull(Find("P2AI"));
 		Assert.Null(Find("P3AI"));
@@ -53,6 +54,7 @@ public class RoundTests : Game
 		Wait(1.875f);
 		Near(0.5f, Find("P1_ritsa").transform.localScale.x, 0.03f);
 		Near(4.85f, Find("P1_nuoli4").transform.localPosition.x, 0.3f);
+		Near(2.5f, Find("P1_pushInd").transform.localScale.x);
 		Host.Release(Find("ButtonP1"));
 		Near(750, Charger.forwardMoveAmount_p1, 40);
 		Assert.Equal(1, Charger.p1_push_count);
