@@ -66,7 +66,7 @@ public static class Scenes
 			if ((UnityEngine.Object)(f.GetValue(c) as UnityEngine.Object) || t.Assembly != typeof(Host).Assembly) continue;
 			if (t != typeof(GameObject) && t != typeof(Transform) && !typeof(Component).IsAssignableFrom(t)) continue;
 			bool prefab = f.Name.ToLowerInvariant().Contains("prefab");
-			GameObject g = prefab ? Host.Asset(new GameObject(f.Name)) : Obj(f.Name, c.gameObject);
+			GameObject g = prefab ? Prefab(f.Name) : Obj(f.Name, c.gameObject);
 			f.SetValue(c, t == typeof(GameObject) ? g : t == typeof(Transform) ? (object)g.transform : g.AddComponent(t));
 		}
 	}
@@ -146,9 +146,7 @@ public static class Scenes
 				Fill(stick);
 				stick.FingerHitPoint.localPosition = new Vector3(3, 0, 4);
 			}
-			GameObject button = Button("ButtonP" + i, control, "p" + i + "_gas", Obj("ButtonP" + i + "_root"), UIButtonMessage.Trigger.OnPress);
-			Message(button, control, "p" + i + "_gas_stop", UIButtonMessage.Trigger.OnRelease);
-			button.AddComponent<UISprite>().spriteName = "playerButton_button";
+			GasButton("ButtonP" + i, control, i, Obj("ButtonP" + i + "_root")).AddComponent<UISprite>().spriteName = "playerButton_button";
 		}
 		charger.PlayerOneCAR = cars[1]; charger.PlayerTwoCAR = cars[2]; charger.PlayerTreCAR = cars[3]; charger.PlayerFouCAR = cars[4];
 		charger.Nowhere = Obj("Nowhere");
@@ -274,7 +272,7 @@ public static class Scenes
 		back.AddComponent<GUITexture>();
 		back.AddComponent<btn_backtoMainMenu>();
 		Achievement(null);
-		Pieces(level, goal);
+		Pieces(level, second.RealGoal);
 	}
 
 	static GameObject Prefab(string name)
@@ -330,19 +328,19 @@ public static class Scenes
 	}
 
 	/// <summary>What each level holds beside the arena.</summary>
-	static void Pieces(int level, GameObject goal)
+	static void Pieces(int level, goalObject goal)
 	{
 		GameObject corner = Obj("StartCorner");
 		corner.transform.position = new Vector3(-35, 0, -25);
 		if (level == 1)
 		{
 			Diamond_Main grid = Obj("Diamonds").AddComponent<Diamond_Main>();
-			grid.DiamondPrefab = DiamondPrefab(); grid.StartCorner = corner; grid.RealGoal = goal.GetComponent<goalObject>();
+			grid.DiamondPrefab = DiamondPrefab(); grid.StartCorner = corner; grid.RealGoal = goal;
 		}
 		if (level == 2)
 		{
 			MAZEGENER maze = Obj("Maze").AddComponent<MAZEGENER>();
-			maze.StartCorner = corner; maze.RealGoal = goal.GetComponent<goalObject>();
+			maze.StartCorner = corner; maze.RealGoal = goal;
 			maze.WallVertPrefab = Prefab("WallVert"); maze.WallHorzPrefab = Prefab("WallHorz"); maze.WallCornerPrefab = Prefab("WallCorner");
 			maze.WallVertBreackable = MazeWall("WallVertBreakable", false); maze.WallHorzBreackable = MazeWall("WallHorzBreakable", true);
 		}
@@ -365,17 +363,17 @@ public static class Scenes
 		if (level == 4)
 		{
 			Diamond_Main_Cross cross = Obj("Diamonds").AddComponent<Diamond_Main_Cross>();
-			cross.DiamondPrefab = DiamondPrefab(); cross.StartCorner = corner; cross.RealGoal = goal.GetComponent<goalObject>();
+			cross.DiamondPrefab = DiamondPrefab(); cross.StartCorner = corner; cross.RealGoal = goal;
 		}
 		if (level == 5)
 		{
 			Diamond_Main_Bomb bombs = Obj("Bombs").AddComponent<Diamond_Main_Bomb>();
-			bombs.BombPrefab = Prefab("Bomb"); bombs.StartCorner = corner; bombs.RealGoal = goal.GetComponent<goalObject>();
+			bombs.BombPrefab = Prefab("Bomb"); bombs.StartCorner = corner; bombs.RealGoal = goal;
 		}
 		if (level == 6)
 		{
 			Diamond_Main_FOREVERALONE alone = Obj("Bombs").AddComponent<Diamond_Main_FOREVERALONE>();
-			alone.BombPrefab = Prefab("Bomb"); alone.StartCorner = corner; alone.RealGoal = goal.GetComponent<goalObject>();
+			alone.BombPrefab = Prefab("Bomb"); alone.StartCorner = corner; alone.RealGoal = goal;
 		}
 		if (level == 7)
 		{
@@ -386,13 +384,13 @@ public static class Scenes
 		if (level == 8)
 		{
 			RunningGoal running = Obj("RunningGoal").AddComponent<RunningGoal>();
-			running.GoalRoot_OBJ = goal;
+			running.GoalRoot_OBJ = goal.gameObject;
 			Body("RunZone", new Vector3(0, 0, -10)).AddComponent<RunningGoal_Trigger>().RunningGoal_script = running;
 		}
 		if (level == 9)
 		{
 			RunningGoal_infinity endless = Obj("RunningGoal").AddComponent<RunningGoal_infinity>();
-			endless.GoalRoot_OBJ = goal; endless.goalState = 1;
+			endless.GoalRoot_OBJ = goal.gameObject; endless.goalState = 1;
 			Fill(endless);
 			GameObject[] positions = { endless.GoalPosition1, endless.GoalPosition2, endless.GoalPosition3, endless.GoalPosition4, endless.GoalPosition5, endless.GoalPosition6 };
 			for (int i = 1; i <= 6; i++)
@@ -478,10 +476,11 @@ public static class Scenes
 	}
 
 	/// <summary>A button whose press sends pN_gas and whose release sends pN_gas_stop to target.</summary>
-	static void GasButton(string name, GameObject target, int player)
+	static GameObject GasButton(string name, GameObject target, int player, GameObject parent = null)
 	{
-		GameObject button = Button(name, target, "p" + player + "_gas", null, UIButtonMessage.Trigger.OnPress);
+		GameObject button = Button(name, target, "p" + player + "_gas", parent, UIButtonMessage.Trigger.OnPress);
 		Message(button, target, "p" + player + "_gas_stop", UIButtonMessage.Trigger.OnRelease);
+		return button;
 	}
 
 	static GameObject Driven(string name, Vector3 position)

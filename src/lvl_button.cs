@@ -49,13 +49,11 @@ public class lvl_button : MonoBehaviour
 	{
 		if (ButtonState == 0)
 		{
-			ButtonState = 1;
-			LevelSelect_Events_script.SelectLevel(LevelNumber);
+			SelectAll();
 		}
 		else if (ButtonState == 1)
 		{
-			ButtonState = 0;
-			LevelSelect_Events_script.DeSelectLevel(LevelNumber);
+			SelectNone();
 		}
 		else if (ButtonState == 2)
 		{
