@@ -315,6 +315,14 @@ public static class Scenes
 		return body;
 	}
 
+	/// <summary>A mine or bomb: a body that blasts, spawning the flash prefab, when touched.</summary>
+	static GameObject Blast(string name, Vector3 position, Transform flash)
+	{
+		GameObject body = Body(name, position);
+		body.AddComponent<EXPLOSION>().prefab = flash;
+		return body;
+	}
+
 	static GameObject MazeWall(string name, bool horizontal)
 	{
 		GameObject wall = new GameObject(name);
@@ -352,8 +360,7 @@ public static class Scenes
 				BreackableBox box = Body("Box" + i, new Vector3(-10 * i, 0, 0)).AddComponent<BreackableBox>();
 				box.BoxHealth = i; box.box_viz_fbx = Mesh(box); box.StartColor = new Color(0, 0, 1); box.newColor = new Color(1, 0, 0);
 				Fill(box);
-				EXPLOSION mine = Body("Mine" + i, new Vector3(30 * i - 45, 0, -15)).AddComponent<EXPLOSION>();
-				mine.prefab = flash;
+				Blast("Mine" + i, new Vector3(30 * i - 45, 0, -15), flash);
 			}
 			Collision_Tween skull = Body("Skull", new Vector3(0, 0, -10)).AddComponent<Collision_Tween>();
 			skull.immortal = true; skull.box_viz_fbx = Mesh(skull); skull.newColor = new Color(1, 0, 0);
@@ -368,12 +375,12 @@ public static class Scenes
 		if (level == 5)
 		{
 			Diamond_Main_Bomb bombs = Obj("Bombs").AddComponent<Diamond_Main_Bomb>();
-			bombs.BombPrefab = Prefab("Bomb"); bombs.StartCorner = corner; bombs.RealGoal = goal;
+			bombs.BombPrefab = Host.Asset(Blast("Bomb", Vector3.zero, Prefab("Flash").transform)); bombs.StartCorner = corner; bombs.RealGoal = goal;
 		}
 		if (level == 6)
 		{
 			Diamond_Main_FOREVERALONE alone = Obj("Bombs").AddComponent<Diamond_Main_FOREVERALONE>();
-			alone.BombPrefab = Prefab("Bomb"); alone.StartCorner = corner; alone.RealGoal = goal;
+			alone.BombPrefab = Host.Asset(Blast("Bomb", Vector3.zero, Prefab("Flash").transform)); alone.StartCorner = corner; alone.RealGoal = goal;
 		}
 		if (level == 7)
 		{

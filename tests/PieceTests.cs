@@ -67,6 +67,9 @@ public class DiamondAndMazeTests : Game
 		Assert.NotEmpty(placed);
 		foreach (Vector3 p in placed)
 			Assert.NotEqual(0, bombs.DiamondColor[Mathf.RoundToInt(p.x / 6.4f), Mathf.RoundToInt(p.z / 6.45f)]);
+		Host.Collide(Find("Bomb(Clone)"), Find("Player1"), 5);
+		Host.Frame();
+		Assert.Equal(placed.Count - 1, Host.Objects.Count(g => g.name == "Bomb(Clone)"));
 		Restart();
 		Round(6, 1, 1, 0, 0);
 		Diamond_Main_FOREVERALONE alone = Get<Diamond_Main_FOREVERALONE>("Bombs");
