@@ -323,6 +323,11 @@ public static class Scenes
 		return body;
 	}
 
+	static GameObject BombPrefab()
+	{
+		return Host.Asset(Blast("Bomb", Vector3.zero, Prefab("Flash").transform));
+	}
+
 	static GameObject MazeWall(string name, bool horizontal)
 	{
 		GameObject wall = new GameObject(name);
@@ -375,12 +380,12 @@ public static class Scenes
 		if (level == 5)
 		{
 			Diamond_Main_Bomb bombs = Obj("Bombs").AddComponent<Diamond_Main_Bomb>();
-			bombs.BombPrefab = Host.Asset(Blast("Bomb", Vector3.zero, Prefab("Flash").transform)); bombs.StartCorner = corner; bombs.RealGoal = goal;
+			bombs.BombPrefab = BombPrefab(); bombs.StartCorner = corner; bombs.RealGoal = goal;
 		}
 		if (level == 6)
 		{
 			Diamond_Main_FOREVERALONE alone = Obj("Bombs").AddComponent<Diamond_Main_FOREVERALONE>();
-			alone.BombPrefab = Host.Asset(Blast("Bomb", Vector3.zero, Prefab("Flash").transform)); alone.StartCorner = corner; alone.RealGoal = goal;
+			alone.BombPrefab = BombPrefab(); alone.StartCorner = corner; alone.RealGoal = goal;
 		}
 		if (level == 7)
 		{
