@@ -162,8 +162,6 @@ public static class Scenes
 		RC_Charger charger = Cars(false);
 		GameObject root = Obj("Settings");
 		Settings_Variables mixer = root.AddComponent<Settings_Variables>();
-		// Inspector reference: the first arrival's reset sends values before Start looks it up.
-		mixer.RC_Charger_script = charger;
 		Fill(charger);
 		mixer.PowerSlider = Slider("Slider_Power", root, "SliderPower");
 		mixer.ChargeSpeedSlider = Slider("Slider_ChargeSpeed", root, "SliderChargeSpeed");

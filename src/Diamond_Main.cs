@@ -150,9 +150,8 @@ public class Diamond_Main : MonoBehaviour
 
 	 diamonds_destroyed += 1;
 	 
-	 // Compares against the full rows_x*rows_y, while the four centre cells are never filled, so
-	 // this count is not reached by smashing every diamond alone.
-	 if(diamonds_destroyed >= rows_x * rows_y)
+	 // The four empty centre cells are left out, so smashing every diamond ends the round.
+	 if(diamonds_destroyed >= rows_x * rows_y - 4)
 	 {RoundEnded();}
 	 
 	 // A neighbour is chained only while its colour still equals myDiamond; border and smashed

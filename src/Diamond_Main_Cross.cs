@@ -128,8 +128,8 @@ public class Diamond_Main_Cross : MonoBehaviour
 
 	 diamonds_destroyed += 1;
 	 
-	 // The 400 target includes the 196 cleared corner cells, leaving 204 actual diamonds.
-	 if(diamonds_destroyed >= rows_x * rows_y)
+	 // The four cleared 7 by 7 corner blocks are left out of the 400 cells: 204 actual diamonds.
+	 if(diamonds_destroyed >= rows_x * rows_y - 4 * 7 * 7)
 	 {RoundEnded();}
 	 
 	 if(DiamondColor[ (int)(myX + 1) , (int)myY ] == myDiamond){

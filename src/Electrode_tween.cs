@@ -26,9 +26,8 @@ public class Electrode_tween : MonoBehaviour
 			int ToRotate = UnityEngine.Random.Range(10,360); 
 
 	        Quaternion NewRotation = gameObject.transform.localRotation;
-			// This writes a raw quaternion component, not an angle in degrees, so the result is an
-			// arbitrary rotation rather than 10 to 359 degrees.
-			NewRotation.y = ToRotate;
+			// Turns the start rotation by 10 to 359 degrees around the local Y axis.
+			NewRotation = NewRotation * Quaternion.Euler(0, ToRotate, 0);
 			gameObject.transform.localRotation = NewRotation;
 		}
 

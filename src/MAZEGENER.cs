@@ -320,10 +320,12 @@ public class MAZEGENER : MonoBehaviour
 
     /// <summary>
     /// Looks for the first room, column by column, whose right or upper neighbour is unvisited, and
-    /// restarts the walk from it; setting the counters to 999 ends both loops.
+    /// restarts the walk from it; setting the counters to 999 ends both loops. With no such room
+    /// left, every room is visited and the walls are built.
     /// </summary>
     public void findNewPath()
     {
+		bool found = false;
 		for (float i = 1; i <= rows_x; i++)
         {
 			for (float j = 1; j <= rows_y; j++)
@@ -337,6 +339,7 @@ public class MAZEGENER : MonoBehaviour
 					previousRoom=0;
 					DeadEnd = false;
 				    GenerateMazeRoom();
+				    found = true;
 				    i = 999;
 				    j = 999;
 				}
@@ -347,11 +350,17 @@ public class MAZEGENER : MonoBehaviour
 					previousRoom=0;
 					DeadEnd = false;
 					GenerateMazeRoom();
+					found = true;
 					i = 999;
 					j = 999;
 				}
 		    }
         }
+		if (!found)
+		{
+			SafetyCheck();
+			BuildTheWalls();
+		}
     }
 
     /// <summary>

@@ -461,12 +461,13 @@ public class RC_Charger : MonoBehaviour{
 	
 	
 	/// <summary>
-	/// Applies either the saved settings or a random set, depending on SETTINGS_IsRandom_pp. Both
-	/// paths end by recomputing the arrow length from the new MAXPOWER.
+	/// Once settings are saved, applies either them or a random set, depending on
+	/// SETTINGS_IsRandom_pp; before that the defaults stay. Both paths end by recomputing the
+	/// arrow length from the new MAXPOWER.
 	/// </summary>
 	public void Get_PlayerPrefs(){
 
-		if(PlayerPrefs.GetFloat("VariablesSet") != null){
+		if(PlayerPrefs.HasKey("ChargeTime_pp")){
 		
 			float randPP = PlayerPrefs.GetFloat("SETTINGS_IsRandom_pp");
 
@@ -1195,13 +1196,13 @@ public class RC_Charger : MonoBehaviour{
 
 
 	/// <summary>
-	/// Skip and quit run the rest of the game at six times speed.
+	/// Skip and quit leave the pause menu, so both give time back its normal speed.
 	/// </summary>
 	public void PRG_SkipIt(){
 
 		Game_stats_script.SkipIt();
 
-		Time.timeScale = 6;
+		Time.timeScale = 1;
 
 	}
 
@@ -1209,7 +1210,7 @@ public class RC_Charger : MonoBehaviour{
 
 		Game_stats_script.QuitIt();
 
-		Time.timeScale = 6;
+		Time.timeScale = 1;
 
 	}
 
@@ -1256,8 +1257,7 @@ public class RC_Charger : MonoBehaviour{
 
 			PauseInviButton.transform.localPosition =  new Vector3(0,0,0);
 			
-			// Resume sets timeScale to 6, not 1, the same speed used by skip and quit.
-			Time.timeScale = 6;
+			Time.timeScale = 1;
 			break;
 
 		}

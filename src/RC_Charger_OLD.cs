@@ -89,8 +89,8 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 		{
 			PlayerControls_Active();
 		}
-		// Runs after the start-light setup. It replaces transSpeed and MAXPOWER, which sets both
-		// the charge rate and the bar scaling.
+		// Runs after the start-light setup. Once settings are saved, it replaces
+		// transSpeed and MAXPOWER, which sets both the charge rate and the bar scaling.
 		Get_PlayerPrefs();
 	}
 	
@@ -115,7 +115,7 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 	
 	public virtual void Get_PlayerPrefs()
 	{
-		if((UnityEngine.PlayerPrefs.GetFloat("VariablesSet") != null))
+		if((UnityEngine.PlayerPrefs.HasKey("ChargeTime_pp")))
 		{
 			transSpeed = UnityEngine.PlayerPrefs.GetFloat("ChargeTime_pp");
 			MAXPOWER = UnityEngine.PlayerPrefs.GetFloat("MAXCHARGE_pp");
@@ -189,6 +189,8 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 				p1_push = (float)ptiim;
 				
 				yield return new UnityEngine.WaitForSeconds(trans_wait_time);
+				// A release, or a newer press, has written the charge since: this one is over.
+				if (p1_push != ptiim) break;
 				ptiim += (transSpeed * MAXPOWER);
 			}		
 		}
@@ -225,6 +227,7 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 				p2_push = (float)ptiim;
 				
 				yield return new UnityEngine.WaitForSeconds(trans_wait_time);
+				if (p2_push != ptiim) break;
 				ptiim += (transSpeed * MAXPOWER);
 			}
 		}
@@ -257,6 +260,7 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 				p3_push = (float)ptiim;
 				
 				yield return new UnityEngine.WaitForSeconds(trans_wait_time);
+				if (p3_push != ptiim) break;
 				ptiim += (transSpeed * MAXPOWER);
 			}
 		}
@@ -289,6 +293,7 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 				p4_push = (float)ptiim;
 				
 				yield return new UnityEngine.WaitForSeconds(trans_wait_time);
+				if (p4_push != ptiim) break;
 				ptiim += (transSpeed * MAXPOWER);
 			}
 		}
@@ -380,7 +385,7 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 			pauseState = 0;
 			iTween.MoveAdd(pauseMenu_obj, 
 			new Boo.Lang.Hash {{"ignoretimescale", true}, {"time", 1}, {"amount", new UnityEngine.Vector3(0,-2,0)}});
-			UnityEngine.Time.timeScale = 6;
+			UnityEngine.Time.timeScale = 1;
 		}
 	}
 	

@@ -99,6 +99,8 @@ public class RemoteControlScript : MonoBehaviour
 			{
 				p1_push = i*0.01f;
 				yield return new WaitForSeconds(trans_wait_time);
+				// A release, or a newer press, has written the push since: this ramp is over.
+				if (p1_push != i*0.01f) break;
 			}
 		}
 		
@@ -133,6 +135,7 @@ public class RemoteControlScript : MonoBehaviour
 			{
 				p2_push = i*0.01f;
 				yield return new WaitForSeconds(trans_wait_time);
+				if (p2_push != i*0.01f) break;
 			}
 		}
 		else
@@ -163,6 +166,7 @@ public class RemoteControlScript : MonoBehaviour
 			{
 				p3_push = i*0.01f;
 				yield return new WaitForSeconds(trans_wait_time);
+				if (p3_push != i*0.01f) break;
 			}
 		}
 		else
@@ -193,6 +197,7 @@ public class RemoteControlScript : MonoBehaviour
 			{
 				p4_push = i*0.01f;
 				yield return new WaitForSeconds(trans_wait_time);
+				if (p4_push != i*0.01f) break;
 			}
 		}
 		else

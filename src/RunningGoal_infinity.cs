@@ -32,14 +32,17 @@ public class RunningGoal_infinity : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// goalState only changes after StateWaitTime seconds, so a repeat of the same trigger during
-	/// that wait matches again and restarts the move.
+	/// goalState only changes after StateWaitTime seconds; OnTheRun keeps the triggers out until
+	/// then, so each stage is counted once.
 	/// </summary>
 	public virtual IEnumerator NextState()
 	{
+		OnTheRun = true;
 		yield return new WaitForSeconds(StateWaitTime);
-		// Wraps from 8 back to 1; any other value, including 0 or a fraction, just gains 1.
-		if (goalState == 8)
+		OnTheRun = false;
+		// Wraps from the sixth position back to 1; any other value, including 0 or a fraction,
+		// just gains 1.
+		if (goalState == 6)
 		{
 			goalState = 1;
 		}
@@ -50,10 +53,13 @@ public class RunningGoal_infinity : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Acts only when triggerNumb equals the current goalState; every other trigger is ignored.
+	/// Acts only when triggerNumb equals the current goalState and the goal is not on the run;
+	/// every other trigger is ignored.
 	/// </summary>
 	public virtual void Run_Goal_Run( float triggerNumb  )
 	{
+		if (OnTheRun)
+			return;
 		if (goalState == 1f && triggerNumb == 1f)
 		{
 			// The stage change is scheduled before the move starts, and by default both take 5

@@ -189,6 +189,10 @@ public class Settings_Variables : MonoBehaviour
 		// Lets random_check react to checkbox events; ResetToDefault below can fire one, which
 		// JustDefaulted swallows.
 		this.loading = true;
+		// Looked up before the reset or visuals below; the reset path calls JustSaveValues and
+		// JustSendValues, which use RC_Charger_script, so it has to be assigned by then.
+		this.RC_Obj = GameObject.Find("!RemoteControl");
+		this.RC_Charger_script = ((RC_Charger)(this.RC_Obj.GetComponent(typeof(RC_Charger))));
 		// Any one of the three core keys missing counts as a fresh install and rewrites every
 		// setting.
 		if (!PlayerPrefs.HasKey("ChargeTime_pp") || !PlayerPrefs.HasKey("MAXCHARGE_pp") || !PlayerPrefs.HasKey("PlayerDRAG_pp"))
@@ -199,10 +203,6 @@ public class Settings_Variables : MonoBehaviour
 		{
 			this.SeeVisuals();
 		}
-		// Looked up after the reset or visuals above; the reset path calls JustSaveValues and
-		// JustSendValues, which use RC_Charger_script, so it has to be assigned by then.
-		this.RC_Obj = GameObject.Find("!RemoteControl");
-		this.RC_Charger_script = ((RC_Charger)(this.RC_Obj.GetComponent(typeof(RC_Charger))));
 	}
 
 	public new virtual void Update()

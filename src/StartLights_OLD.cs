@@ -12,7 +12,7 @@ public class StartLights_OLD : MonoBehaviour
 	private float StartTime;
 	private float WaitTime=2;
 	private float HitZoneTime=0.5f;
-	public bool HIT_ZONE_BOOLEAN=true;
+	public bool HIT_ZONE_BOOLEAN=false;
 	
 	public bool UseStartLights=true;
 	public bool Charger=true;
@@ -95,7 +95,7 @@ public class StartLights_OLD : MonoBehaviour
 		
 		yield return new WaitForSeconds(WaitTime);
 		Count_2 ();
-		// Any press from the second red light until green opens the window counts as too early.
+		// Any press before green opens the window counts as too early.
 		HIT_ZONE_BOOLEAN = false;
 		
 		yield return new WaitForSeconds(WaitTime);

@@ -190,8 +190,7 @@ public class achievement_event : MonoBehaviour
 	public virtual void continue_game()
 	{
 		bool boo = true;
-		// Resumes at 6x speed rather than 1x.
-		Time.timeScale = 6;
+		Time.timeScale = 1;
 		// The popup is hidden by moving it far below the screen, not by disabling it.
 		ach_root.transform.localPosition = new Vector3(0, -4000, 0);
 		// Only Fish Tank and Forever Alone hand control back through pgame_events. The flags are

@@ -59,6 +59,7 @@ public class levelName_tweens : MonoBehaviour
 	{
 		level_BG_root.SetActive(false);
 		level_root_1.SetActive(false);
+		level_root_2.SetActive(false);
 	}
 
 	

@@ -524,8 +524,9 @@ public class truewin_events : MonoBehaviour
     }
 
 	
-	public virtual void UpdateScoreDisplay (int newScore)
+	public virtual void UpdateScoreDisplay (float newValue)
 	{
+		int newScore = (int)newValue;
         Money_label.text = string.Empty + newScore.ToString() + " :diam:";
 		
 		// Plays the sound only when the tweened value reaches the next whole number, so each step

@@ -16,6 +16,9 @@ public class OldControllerTests : Game
 		Open("OLD_CONTROLS");
 		StartLights_OLD lamps = Get<StartLights_OLD>("0_START_LIGHTS");
 		RemoteControlScript control = Get<RemoteControlScript>("!RemoteControl");
+		while (!lamps.red_1.enabled) Wait(0.1f);
+		Host.Press(Find("OldP2"));
+		Host.Release(Find("OldP2"));
 		while (!lamps.red_2.enabled) Wait(0.1f);
 		Host.Press(Find("OldP3"));
 		while (!lamps.green_4.enabled) Wait(0.1f);
@@ -26,6 +29,7 @@ public class OldControllerTests : Game
 		while (control.startTrial) Wait(0.1f);
 		Host.Frame();
 		Near(49.7f, control.forwardMoveAmount_p1);
+		Near(-0.3f, control.forwardMoveAmount_p2);
 		Wait(0.3f);
 		Assert.Equal(1, control.p3_push);
 		Near(49.7f, control.forwardMoveAmount_p3);
@@ -33,7 +37,22 @@ public class OldControllerTests : Game
 		Wait(2.8f);
 		Near(-0.3f, control.forwardMoveAmount_p1);
 		Assert.Contains("Speed:50", GUI_Labels());
+		Host.Press(Find("OldP4"));
+		Wait(0.16f);
+		Host.Release(Find("OldP4"));
+		Host.Press(Find("OldP4"));
+		AlwaysGrows(() => control.p4_push);
 		NoErrors();
+	}
+
+	/// <summary>A charge started again right after a release grows on its own, with no older charge writing over it.</summary>
+	static void AlwaysGrows(System.Func<float> push)
+	{
+		for (float last = 0, i = 0; i < 10; i++, last = push())
+		{
+			Wait(0.03f);
+			Assert.True(push() >= last, push() + " after " + last);
+		}
 	}
 
 	static string[] GUI_Labels() { return Host.Screen().Where(l => l.StartsWith("GUI: ")).Select(l => l.Substring(6).TrimEnd('"')).ToArray(); }
@@ -62,8 +81,6 @@ public class OldControllerTests : Game
 	[Fact]
 	public void RcChargerOldChargesWhileHeldAndLaunchesOnlyAfterTheLights()
 	{
-		Pref("ChargeTime_pp", 0.02f);
-		Pref("MAXCHARGE_pp", 1000);
 		Off<StartLights>("0_START_LIGHTS");
 		Scenes.Obj("pauseMenu");
 		GameObject[] cars = Cars();
@@ -86,12 +103,17 @@ public class OldControllerTests : Game
 		Host.Frame();
 		Assert.Equal(1, charger.p1_push_count);
 		Near(-push * 0.02f, cars[0].GetComponent<Rigidbody>().velocity.x, 0.1f);
+		charger.SendMessage("p1_gas");
+		Wait(0.25f);
+		charger.p1_gas_stop();
+		charger.SendMessage("p1_gas");
+		AlwaysGrows(() => charger.p1_push);
 		charger.PauseResumeGame();
 		Assert.Equal(0, Time.timeScale);
 		Wait(1.1f);
 		Assert.Equal(new Vector3(0, 2, 0), Find("pauseMenu").transform.position);
 		charger.PauseResumeGame();
-		Assert.Equal(6, Time.timeScale);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

@@ -46,6 +46,10 @@ public class DiamondAndMazeTests : Game
 		Assert.True(Played("diamond_expl"));
 		Wait(2.1f);
 		Assert.Equal(92 - group, Host.Objects.Count(g => g.name == "Diamond(Clone)"));
+		foreach (var (i, j) in cells.Where(c => grid.DiamondColor[c.i, c.j] != 0))
+			if (grid.DiamondColor[i, j] != 0) Host.Collide(grid.DiamondObject[i, j], player, 3);
+		Assert.Equal(92, grid.diamonds_destroyed);
+		Assert.Contains("ROUND ENDED!!!", Host.Log);
 	}
 
 	[Fact]
@@ -82,7 +86,8 @@ public class DiamondAndMazeTests : Game
 	public void TheMazeOpensEveryRoomJoinsTheFarCornerAndPlacesWallsAsItsModeSays()
 	{
 		HashSet<float> modes = new HashSet<float>();
-		for (int seed = 0; modes.Count < 3 && seed < 50; seed++)
+		bool visitedAll = false;
+		for (int seed = 0; (modes.Count < 3 || !visitedAll) && seed < 50; seed++)
 		{
 			Restart();
 			Random.seed = seed;
@@ -99,6 +104,13 @@ public class DiamondAndMazeTests : Game
 			if (maze.MazeMode == 2)
 				Assert.Equal(new[] { rooms.Count(r => r.y == 0), rooms.Count(r => r.y == 1), rooms.Count(r => r.x == 0), rooms.Count(r => r.x == 1) }, new[] { Count("WallVert"), Count("WallVertBreakable"), Count("WallHorz"), Count("WallHorzBreakable") });
 			NoErrors();
+			if (!visitedAll && !rooms.Contains(new Vector4(0, 0, 0, 0)))
+			{
+				visitedAll = true;
+				maze.RoomCount = 23;
+				maze.findNewPath();
+				Assert.Equal(30, Count("WallCorner"));
+			}
 			if (maze.MazeMode != 3) continue;
 			Assert.Equal(new[] { 4, 20, 6, 18 }, new[] { Count("WallVert"), Count("WallVertBreakable"), Count("WallHorz"), Count("WallHorzBreakable") });
 			BreackableBoxMAZE[] walls = Host.Objects.Where(g => g.name == "WallVertBreakable(Clone)").Select(g => g.GetComponent<BreackableBoxMAZE>()).ToArray();
@@ -111,6 +123,7 @@ public class DiamondAndMazeTests : Game
 			Assert.Single(AudioController.Played, "breakout");
 		}
 		Assert.Equal(3, modes.Count);
+		Assert.True(visitedAll);
 	}
 }
 
@@ -206,12 +219,17 @@ public class MovingPieceTests : Game
 		goal = Find("Goal");
 		Host.Trigger(Find("RunZone2"), Find("Player1"));
 		Host.Trigger(Find("RunZone1"), Find("Player2"));
+		Host.Trigger(Find("RunZone1"), Find("Player1"));
 		Wait(5.01f);
 		Assert.Equal(infinity.GoalPosition1.transform.position, goal.transform.position);
 		Assert.Equal(2, infinity.goalState);
-		Host.Trigger(Find("RunZone2"), Find("Player1"));
-		Wait(5.01f);
-		Assert.Equal(infinity.GoalPosition2.transform.position, goal.transform.position);
+		for (int stage = 2; stage <= 6; stage++)
+		{
+			Host.Trigger(Find("RunZone" + stage), Find("Player1"));
+			Wait(5.01f);
+		}
+		Assert.Equal(infinity.GoalPosition6.transform.position, goal.transform.position);
+		Assert.Equal(1, infinity.goalState);
 	}
 
 	[Fact]

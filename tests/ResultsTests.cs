@@ -126,7 +126,7 @@ public class AchievementTests : Game
 			Wait(0.8f);
 			Assert.Equal(Vector3.zero, Find("ach_label1_go").transform.localPosition - new Vector3(0, 250, 0));
 			Click("Button_Continue");
-			Assert.Equal(6, Time.timeScale);
+			Assert.Equal(1, Time.timeScale);
 			Assert.Equal(new Vector3(0, -4000, 0), Find("ach_root").transform.localPosition);
 		}
 		float[] levels = PlayerPrefsX.GetFloatArray("LevelsAllowed");

@@ -73,6 +73,17 @@ public class RoundTests : Game
 	}
 
 	[Fact]
+	public void WithNoSavedSettingsAReleaseDashesWithTheDefaultPower()
+	{
+		Round(1, 1, 1, 0, 0);
+		while (Charger.startTrial) Wait(0.5f);
+		Host.Press(Find("ButtonP1"));
+		Wait(1);
+		Host.Release(Find("ButtonP1"));
+		Assert.InRange(Charger.forwardMoveAmount_p1, 1, 1000);
+	}
+
+	[Fact]
 	public void RandomPlayIgnoresTheSavedMixerValues()
 	{
 		Saved(2, 1);
@@ -111,10 +122,12 @@ public class RoundTests : Game
 		Wait(0.6f);
 		Assert.Equal(Vector3.zero, Find("PauseButtons").transform.localPosition);
 		Click("Button_Resume");
-		Assert.Equal(6, Time.timeScale);
+		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(new Vector3(0, -1500, 0), Find("PauseBG").transform.localPosition);
+		Click("Button_Pause");
 		Click("Button_Skip");
 		Assert.Equal("level_2", Scene);
+		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(0, stats.player1_winned_games + stats.player2_winned_games);
 		NoErrors();
 	}
