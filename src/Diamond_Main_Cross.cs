@@ -102,8 +102,9 @@ public class Diamond_Main_Cross : MonoBehaviour
 					
 					DiamondObject_script[ (int)counter, (int)counter_1 ]  = (Diamond_Single)DiamondObject[ (int)counter, (int)counter_1 ].GetComponent("Diamond_Single");
 					
-					// Unlike Diamond_Main, main_diamond_script is not assigned to these diamonds.
 					DiamondObject_script[ (int)counter, (int)counter_1 ].MyPlace(counter,counter_1,DiamondColor[ (int)counter, (int)counter_1 ]);
+					
+					DiamondObject_script[ (int)counter, (int)counter_1 ].main_cross_script = this;
 		
 				}
 			}

@@ -19,6 +19,7 @@ public class Diamond_Single : MonoBehaviour
     public float myDiamond;
     public float SmoothCriminal;
     public Diamond_Main main_diamond_script;
+    public Diamond_Main_Cross main_cross_script;
     public GameObject diamond_fbx;
     public GameObject box_fbx;
     public bool Activated;
@@ -123,7 +124,8 @@ public class Diamond_Single : MonoBehaviour
 	public void Check_Myfriends()
     {
         Activated = true;
-        main_diamond_script.ComboCheck(myDiamond , myX , myY, SmoothCriminal);
+        if (main_cross_script) main_cross_script.ComboCheck(myDiamond , myX , myY, SmoothCriminal);
+        else main_diamond_script.ComboCheck(myDiamond , myX , myY, SmoothCriminal);
     }
 
     public void ComboHit( float playerWho)

@@ -60,6 +60,12 @@ public class DiamondAndMazeTests : Game
 		Assert.Equal(204, Host.Objects.Count(g => g.name == "Diamond(Clone)"));
 		Assert.Equal(0, cross.DiamondColor[7, 7]);
 		Assert.NotEqual(0, cross.DiamondColor[8, 1]);
+		for (int i = 1; i <= 20; i++)
+			for (int j = 1; j <= 20; j++)
+				if (cross.DiamondColor[i, j] != 0) Host.Collide(cross.DiamondObject[i, j], Find("Player1"), 3);
+		Assert.Equal(204, cross.points_pl1);
+		Assert.Contains("ROUND ENDED!!!", Host.Log);
+		NoErrors();
 		Restart();
 		Random.seed = 1;
 		Round(5, 1, 1, 0, 0);
