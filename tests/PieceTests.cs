@@ -46,7 +46,7 @@ public class DiamondAndMazeTests : Game
 		Assert.True(Played("diamond_expl"));
 		Wait(2.1f);
 		Assert.Equal(92 - group, Host.Objects.Count(g => g.name == "Diamond(Clone)"));
-		foreach (var (i, j) in cells.Where(c => grid.DiamondColor[c.i, c.j] != 0))
+		foreach (var (i, j) in cells)
 			if (grid.DiamondColor[i, j] != 0) Host.Collide(grid.DiamondObject[i, j], player, 3);
 		Assert.Equal(92, grid.diamonds_destroyed);
 		Assert.Contains("ROUND ENDED!!!", Host.Log);
