@@ -10,9 +10,9 @@ public class GameObjectPool
 {
 	private GameObject prefab;
 	private Stack<GameObject> available;
-	private CompilerGenerated.da initializer;
+	private Action<GameObject> initializer;
 
-	public GameObjectPool (GameObject prefab, int initialCapacity, CompilerGenerated.da initializer, bool setActiveRecursively)
+	public GameObjectPool (GameObject prefab, int initialCapacity, Action<GameObject> initializer, bool setActiveRecursively)
 	{
 		this.prefab = prefab;
 		this.available = new Stack<GameObject>(initialCapacity);

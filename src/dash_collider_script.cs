@@ -16,7 +16,7 @@ public class dash_collider_script : UnityEngine.MonoBehaviour
     {
         this.numberOfBallsToPreInstantiate = 2;
         // The pool gets 2 * 2 = 4 as its size argument and InitializeGameObject as its callback.
-        this.ballPool = new GameObjectPool(this.Crash_particles_prefab, this.numberOfBallsToPreInstantiate * 2, ((CompilerGenerated.da) (this.InitializeGameObject)), false);
+        this.ballPool = new GameObjectPool(this.Crash_particles_prefab, this.numberOfBallsToPreInstantiate * 2, this.InitializeGameObject, false);
         this.ballPool.PrePopulate(this.numberOfBallsToPreInstantiate);
     }
     public virtual void  InitializeGameObject(UnityEngine.GameObject target)

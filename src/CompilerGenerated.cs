@@ -1,7 +1,0 @@
-namespace CompilerGenerated
-{
-	/// <summary>
-	/// Callback that prepares each object a GameObjectPool creates.
-	/// </summary>
-	public delegate void da(UnityEngine.GameObject target);
-}
