@@ -124,17 +124,17 @@ WinnerString = "ORANGE";
 }
 }
 // Both banners carry the same text, for example "RED - 5 sec - DashCount: 3".
-WinnerLabel1.text = Boo.Lang.Runtime.RuntimeServices.op_Addition ( Boo.Lang.Runtime.RuntimeServices.op_Addition ( Boo.Lang.Runtime.RuntimeServices.op_Addition ( Boo.Lang.Runtime.RuntimeServices.op_Addition ( WinnerString, " - " ), UnityEngine.Mathf.Round ( 100 * timetrack ) / 100 ), " sec - DashCount: " ), winnersPushCount );
-WinnerLabel2.text = Boo.Lang.Runtime.RuntimeServices.op_Addition ( Boo.Lang.Runtime.RuntimeServices.op_Addition ( Boo.Lang.Runtime.RuntimeServices.op_Addition ( Boo.Lang.Runtime.RuntimeServices.op_Addition ( WinnerString, " - " ), UnityEngine.Mathf.Round ( 100 * timetrack ) / 100 ), " sec - DashCount: " ), winnersPushCount );
-( ( UnityEngine.GameObject )( WinnerBG1 ) ).transform.localScale = new UnityEngine.Vector3 ( 1500, 0, 0 );
-( ( UnityEngine.GameObject )( WinnerBG2 ) ).transform.localScale = new UnityEngine.Vector3 ( 1500, 0, 0 );
+WinnerLabel1.text = WinnerString + " - " + UnityEngine.Mathf.Round ( 100 * timetrack ) / 100 + " sec - DashCount: " + winnersPushCount;
+WinnerLabel2.text = WinnerString + " - " + UnityEngine.Mathf.Round ( 100 * timetrack ) / 100 + " sec - DashCount: " + winnersPushCount;
+WinnerBG1.transform.localScale = new UnityEngine.Vector3 ( 1500, 0, 0 );
+WinnerBG2.transform.localScale = new UnityEngine.Vector3 ( 1500, 0, 0 );
 // Width is fixed at 1500 and only the height grows from 0 to 125 over 5 s.
-iTween.ScaleTo ( ( UnityEngine.GameObject )( WinnerBG1 ), ( ( Boo.Lang.Hash )( new Boo.Lang.Hash(  ) { { "scale", new UnityEngine.Vector3 ( 1500, 125, 0 ) }, { "time", 5 }, { "islocal", true }, { "easetype", "easeOutCubic" } } ) ) );
-iTween.ScaleTo ( ( UnityEngine.GameObject )( WinnerBG2 ), ( ( Boo.Lang.Hash )( new Boo.Lang.Hash(  ) { { "scale", new UnityEngine.Vector3 ( 1500, 125, 0 ) }, { "time", 5 }, { "islocal", true }, { "easetype", "easeOutCubic" } } ) ) );
+iTween.ScaleTo ( WinnerBG1, new System.Collections.Hashtable(  ) { { "scale", new UnityEngine.Vector3 ( 1500, 125, 0 ) }, { "time", 5 }, { "islocal", true }, { "easetype", "easeOutCubic" } } );
+iTween.ScaleTo ( WinnerBG2, new System.Collections.Hashtable(  ) { { "scale", new UnityEngine.Vector3 ( 1500, 125, 0 ) }, { "time", 5 }, { "islocal", true }, { "easetype", "easeOutCubic" } } );
 // Labels start moving 3 s in and reach centre after 10 s more, so they arrive well after the
 // backgrounds finish.
-iTween.MoveTo ( ( UnityEngine.GameObject )( WinnerLabel1_root ), ( ( Boo.Lang.Hash )( new Boo.Lang.Hash(  ) { { "position", new UnityEngine.Vector3 ( 0, labelHeight, 0 ) }, { "time", 10 }, { "islocal", true }, { "delay", 3 } } ) ) );
-iTween.MoveTo ( ( UnityEngine.GameObject )( WinnerLabel2_root ), ( ( Boo.Lang.Hash )( new Boo.Lang.Hash(  ) { { "position", new UnityEngine.Vector3 ( 0, -labelHeight, 0 ) }, { "time", 10 }, { "islocal", true }, { "delay", 3 } } ) ) );
+iTween.MoveTo ( WinnerLabel1_root, new System.Collections.Hashtable(  ) { { "position", new UnityEngine.Vector3 ( 0, labelHeight, 0 ) }, { "time", 10 }, { "islocal", true }, { "delay", 3 } } );
+iTween.MoveTo ( WinnerLabel2_root, new System.Collections.Hashtable(  ) { { "position", new UnityEngine.Vector3 ( 0, -labelHeight, 0 ) }, { "time", 10 }, { "islocal", true }, { "delay", 3 } } );
 }
 
 public virtual void DisplayWinData () {

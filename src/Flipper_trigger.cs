@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Fires the linked flipper when something tagged "player" or "player1" to "player4" enters the
@@ -22,7 +21,7 @@ public class Flipper_trigger : MonoBehaviour
     public void OnTriggerEnter( Collider other )
     {
         Debug.Log("TRIGGERZONE!!!");
-        Debug.Log(RuntimeServices.op_Addition("tag is" , other.gameObject.tag));
+        Debug.Log("tag is" + other.gameObject.tag);
         // Tags are compared exactly and lower case, so an object named Player1 but tagged
         // otherwise does not trip the flipper.
         if (other.gameObject.tag == "player" || other.gameObject.tag == "player1" || other.gameObject.tag == "player2" || other.gameObject.tag == "player3" || other.gameObject.tag == "player4")

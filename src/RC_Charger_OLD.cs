@@ -377,14 +377,14 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 			// moves the menu by a relative 2 units, so the up and down calls must stay paired
 			// through pauseState.
 			iTween.MoveAdd(pauseMenu_obj, 
-			new Boo.Lang.Hash {{"ignoretimescale", true}, {"time", 1}, {"amount", new UnityEngine.Vector3(0,2,0)}});
+			new Hashtable {{"ignoretimescale", true}, {"time", 1}, {"amount", new UnityEngine.Vector3(0,2,0)}});
 			UnityEngine.Time.timeScale = 0;
 		}
 		else if(pauseState == 1)
 		{
 			pauseState = 0;
 			iTween.MoveAdd(pauseMenu_obj, 
-			new Boo.Lang.Hash {{"ignoretimescale", true}, {"time", 1}, {"amount", new UnityEngine.Vector3(0,-2,0)}});
+			new Hashtable {{"ignoretimescale", true}, {"time", 1}, {"amount", new UnityEngine.Vector3(0,-2,0)}});
 			UnityEngine.Time.timeScale = 1;
 		}
 	}

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Starts the linked running goal when something tagged "player" or "player1" to "player4" enters.
@@ -21,7 +20,7 @@ public class RunningGoal_Trigger : MonoBehaviour
     public void OnTriggerEnter( Collider other )
     {
         Debug.Log("TRIGGERZONE!!!");
-        Debug.Log(RuntimeServices.op_Addition("tag is" , other.gameObject.tag));
+        Debug.Log("tag is" + other.gameObject.tag);
         // Tags are compared exactly, so the lower-case player tags must match the tags set on the
         // player objects.
         if (other.gameObject.tag == "player" || other.gameObject.tag == "player1" || other.gameObject.tag == "player2" || other.gameObject.tag == "player3" || other.gameObject.tag == "player4")

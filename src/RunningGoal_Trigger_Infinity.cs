@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Like the plain running-goal trigger, but passes its own TriggerNumb so the goal can tell which
@@ -23,7 +22,7 @@ public class RunningGoal_Trigger_Infinity : MonoBehaviour
     public void OnTriggerEnter( Collider other )
     {
         Debug.Log("TRIGGERZONE!!!");
-        Debug.Log(RuntimeServices.op_Addition("tag is" , other.gameObject.tag));
+        Debug.Log("tag is" + other.gameObject.tag);
         // Only the five lower-case player tags trigger; anything else, such as loose boxes, passes
         // through without effect.
         if (other.gameObject.tag == "player" || other.gameObject.tag == "player1" || other.gameObject.tag == "player2" || other.gameObject.tag == "player3" || other.gameObject.tag == "player4")

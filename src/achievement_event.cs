@@ -1,9 +1,7 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 using System.Collections;
 using Object = UnityEngine.Object;
 using System;
-using UnityScript.Lang;
 
 [Serializable]
 public class achievement_event : MonoBehaviour

@@ -1,9 +1,7 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 using System.Collections;
 using Object = UnityEngine.Object;
 using System;
-using UnityScript.Lang;
 
 [Serializable]
 public class goalObject : MonoBehaviour
@@ -48,37 +46,37 @@ public class goalObject : MonoBehaviour
 		}
 		else
 		{
-			minutes_s = RuntimeServices.op_Addition("0", minutes.ToString());
+			minutes_s = "0" + minutes.ToString();
 		}
 		if((seconds >= 10))
 		{
 		}
 		else
 		{
-			seconds_s = RuntimeServices.op_Addition("0", Mathf.RoundToInt(seconds).ToString());
+			seconds_s = "0" + Mathf.RoundToInt(seconds).ToString();
 		}
 		if((Sseconds >= 10))
 		{
 		}
 		else
 		{
-			Sseconds_s = RuntimeServices.op_Addition("0", Mathf.RoundToInt(seconds).ToString());
+			Sseconds_s = "0" + Mathf.RoundToInt(seconds).ToString();
 		}
-		// Rounding to hundredths turns 4.996 into "4.996"? No: Round(499.6) / 100 gives 5, shown
-		// as "Rojo  -  5 seconds".
-		WinnerLabel1.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(WinnerString, "  -  "), ((object)(Mathf.Round((100 * timetrack)) / 100))), " seconds");
-		WinnerLabel2.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(WinnerString, "  -  "), ((object)(Mathf.Round((100 * timetrack)) / 100))), " seconds");
+		// Rounding to hundredths turns 4.996 into 5: Round(499.6) / 100, shown as
+		// "Rojo  -  5 seconds".
+		WinnerLabel1.text = WinnerString + "  -  " + Mathf.Round((100 * timetrack)) / 100 + " seconds";
+		WinnerLabel2.text = WinnerString + "  -  " + Mathf.Round((100 * timetrack)) / 100 + " seconds";
 		// The backgrounds start at zero height so the ScaleTo calls below grow them vertically
 		// from nothing to 125.
 		WinnerBG1.transform.localScale = new Vector3(2000, 0, 0);
 		WinnerBG2.transform.localScale = new Vector3(2000, 0, 0);
-		iTween.ScaleTo(WinnerBG1, ((Hashtable)(new Hashtable(){{"scale", new Vector3(2000, 125, 0)}, {"time", 5}, {"islocal", true}, {"easetype", "easeOutQuad"}})));
-		iTween.ScaleTo(WinnerBG2, ((Hashtable)(new Hashtable(){{"scale", new Vector3(2000, 125, 0)}, {"time", 5}, {"islocal", true}, {"easetype", "easeOutElastic"}})));
+		iTween.ScaleTo(WinnerBG1, new Hashtable(){{"scale", new Vector3(2000, 125, 0)}, {"time", 5}, {"islocal", true}, {"easetype", "easeOutQuad"}});
+		iTween.ScaleTo(WinnerBG2, new Hashtable(){{"scale", new Vector3(2000, 125, 0)}, {"time", 5}, {"islocal", true}, {"easetype", "easeOutElastic"}});
 		// The labels start offscreen at x = ±1500 (set in Start) and slide to x = 0 after a 3 s
 		// delay, so they arrive after the backgrounds have mostly grown.
-		iTween.MoveTo(WinnerLabel1_root, ((Hashtable)(new Hashtable(){{"position", new Vector3(0, labelHeight, 0)}, {"time", 10}, {"islocal", true}, {"delay", 3}})));
+		iTween.MoveTo(WinnerLabel1_root, new Hashtable(){{"position", new Vector3(0, labelHeight, 0)}, {"time", 10}, {"islocal", true}, {"delay", 3}});
 		// Mirrors label 1 below the centre line, matching WinnerBG2's position.
-		iTween.MoveTo(WinnerLabel2_root, ((Hashtable)(new Hashtable(){{"position", new Vector3(0, -labelHeight, 0)}, {"time", 10}, {"islocal", true}, {"delay", 3}})));
+		iTween.MoveTo(WinnerLabel2_root, new Hashtable(){{"position", new Vector3(0, -labelHeight, 0)}, {"time", 10}, {"islocal", true}, {"delay", 3}});
 	}
 
 	public virtual void DisplayWinData()
