@@ -345,7 +345,7 @@ if (deadCount == 3)
 {
 // Cleared before the coroutine starts so no later fall or goal starts a second win sequence.
 no_winners = false;
-StartCoroutine_Auto ( Camera_And_Goal (  ) );
+StartCoroutine ( Camera_And_Goal (  ) );
 }
 }
 }
@@ -363,7 +363,7 @@ if (no_winners == a)
 if (winner.gameObject.name == "Player1")
 {
 RControl_script.p1_push = 0;
-StartCoroutine_Auto ( midpoint_script.dontfollow ( 1 ) );
+StartCoroutine ( midpoint_script.dontfollow ( 1 ) );
 checkAIstates_script.DisableP1Buttons (  );
 // Written before checkWinners so this fall is counted.
 deadplayers[1] = 1;
@@ -374,7 +374,7 @@ else
 if (winner.gameObject.name == "Player2")
 {
 RControl_script.p2_push = 0;
-StartCoroutine_Auto ( midpoint_script.dontfollow ( 2 ) );
+StartCoroutine ( midpoint_script.dontfollow ( 2 ) );
 checkAIstates_script.DisableP2Buttons (  );
 deadplayers[2] = 1;
 checkWinners (  );
@@ -384,7 +384,7 @@ else
 if (winner.gameObject.name == "Player3")
 {
 RControl_script.p3_push = 0;
-StartCoroutine_Auto ( midpoint_script.dontfollow ( 3 ) );
+StartCoroutine ( midpoint_script.dontfollow ( 3 ) );
 checkAIstates_script.DisableP3Buttons (  );
 deadplayers[3] = 1;
 checkWinners (  );
@@ -394,7 +394,7 @@ else
 if (winner.gameObject.name == "Player4")
 {
 RControl_script.p4_push = 0;
-StartCoroutine_Auto ( midpoint_script.dontfollow ( 4 ) );
+StartCoroutine ( midpoint_script.dontfollow ( 4 ) );
 checkAIstates_script.DisableP4Buttons (  );
 deadplayers[4] = 1;
 checkWinners (  );
@@ -414,7 +414,7 @@ if (no_winners == a)
 {
 no_winners = false;
 winner_numb = w_n;
-StartCoroutine_Auto ( Camera_And_Goal (  ) );
+StartCoroutine ( Camera_And_Goal (  ) );
 }
 }
 
@@ -458,7 +458,7 @@ public virtual void GoalHappened () {
 UnityEngine.Debug.Log ("Goal Happened");
 UnityEngine.GameObject script = UnityEngine.GameObject.Find ( "Game_stats" );
 Game_stats Game_stats_script = ( ( Game_stats )( script.GetComponent ( typeof ( Game_stats ) ) ) );
-StartCoroutine_Auto ( Game_stats_script.LevelWasPlayed ( won_level, winner_numb ) );
+StartCoroutine ( Game_stats_script.LevelWasPlayed ( won_level, winner_numb ) );
 }
 
 public virtual void Main () {

@@ -326,19 +326,19 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 		// arrived.
 		if(p1_gas_bool == boolean_5)
 		{
-			this.StartCoroutine_Auto(p1_gas());
+			this.StartCoroutine(p1_gas());
 		}
 		if(p2_gas_bool == boolean_5)
 		{
-			this.StartCoroutine_Auto(p2_gas());
+			this.StartCoroutine(p2_gas());
 		}
 		if(p3_gas_bool == boolean_5)
 		{
-			this.StartCoroutine_Auto(p3_gas());
+			this.StartCoroutine(p3_gas());
 		}
 		if(p4_gas_bool == boolean_5)
 		{
-			this.StartCoroutine_Auto(p4_gas());
+			this.StartCoroutine(p4_gas());
 		}
 	}
 	

@@ -172,7 +172,7 @@ public class StartLights_NGUI : MonoBehaviour
 		GiveBonuses ();
 
 		yield return new WaitForSeconds(WaitTime);
-		StartCoroutine_Auto(Shut_Down_lights());
+		StartCoroutine(Shut_Down_lights());
 
 	}
 

@@ -104,13 +104,13 @@ public class StartLights_OLD : MonoBehaviour
 		yield return new WaitForSeconds(WaitTime);
 		// HIT_ZONE waits 0.1 s before opening, so a press in the first 0.1 s after green still
 		// counts as too early.
-		StartCoroutine_Auto(HIT_ZONE());
+		StartCoroutine(HIT_ZONE());
 		Count_4 ();
 		
 		yield return new WaitForSeconds(WaitTime);
-		StartCoroutine_Auto(Shut_Down_lights());
+		StartCoroutine(Shut_Down_lights());
 		
-		// Runs after StartCoroutine_Auto has begun Shut_Down_lights, which hides the lights
+		// Runs after StartCoroutine has begun Shut_Down_lights, which hides the lights
 		// straight away but destroys this component only 1 s later, so this call still runs now.
 		GiveBonuses ();
 	}
@@ -148,7 +148,7 @@ public class StartLights_OLD : MonoBehaviour
 				if (Charger == won)
 					charger.GivePlayer1_StartBonus ();
 				else
-					StartCoroutine_Auto(RC_script.GivePlayer1_StartBonus ());
+					StartCoroutine(RC_script.GivePlayer1_StartBonus ());
 			}
 		
 		if (player2_start_won == won)
@@ -157,7 +157,7 @@ public class StartLights_OLD : MonoBehaviour
 				if (Charger == won)
 					charger.GivePlayer2_StartBonus ();
 				else
-					StartCoroutine_Auto(RC_script.GivePlayer2_StartBonus ());
+					StartCoroutine(RC_script.GivePlayer2_StartBonus ());
 			}
 		
 		if (player3_start_won == won)
@@ -166,7 +166,7 @@ public class StartLights_OLD : MonoBehaviour
 				if (Charger == won)
 					charger.GivePlayer3_StartBonus ();
 				else
-					StartCoroutine_Auto(RC_script.GivePlayer3_StartBonus ());
+					StartCoroutine(RC_script.GivePlayer3_StartBonus ());
 			}
 		
 		if (player4_start_won == won)
@@ -175,7 +175,7 @@ public class StartLights_OLD : MonoBehaviour
 				if (Charger == won)
 					charger.GivePlayer4_StartBonus ();
 				else
-					StartCoroutine_Auto(RC_script.GivePlayer4_StartBonus ());
+					StartCoroutine(RC_script.GivePlayer4_StartBonus ());
 			}
 		
 	}
