@@ -320,8 +320,7 @@ won_level = 24;
 /// Runs after each fall. With exactly three dead, the one slot still 0 is the winner.
 /// </summary>
 public virtual void checkWinners () {
-bool a = true;
-if (no_winners == a)
+if (no_winners)
 {
 deadCount = 0;
 int index = 1;
@@ -355,10 +354,9 @@ StartCoroutine ( Camera_And_Goal (  ) );
 /// disables their buttons.
 /// </summary>
 public virtual void OnTriggerEnter ( UnityEngine.Collider winner  ) {
-bool a = true;
 UnityEngine.Debug.Log ("Someone Entered KillZone");
 UnityEngine.Debug.Log ( winner.gameObject.name );
-if (no_winners == a)
+if (no_winners)
 {
 if (winner.gameObject.name == "Player1")
 {
@@ -409,8 +407,7 @@ checkWinners (  );
 /// Called by the secondary goal; the first call wins and later ones are ignored.
 /// </summary>
 public virtual void secondaryGoalObject ( float w_n ) {
-bool a = true;
-if (no_winners == a)
+if (no_winners)
 {
 no_winners = false;
 winner_numb = w_n;
@@ -490,8 +487,7 @@ LeftSide = true;
 /// both flags are reset and that pass is lost.
 /// </summary>
 public virtual void MidActive () {
-bool a = true;
-if (RightSide == a && LeftSide == a)
+if (RightSide && LeftSide)
 {
 playerlaps += 1;
 RightSide = false;

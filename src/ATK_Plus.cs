@@ -9,7 +9,6 @@ public class ATK_Plus : UnityEngine.MonoBehaviour
     public AudioController AudioControllerMUSIC;
     public virtual void  Start()
     {
-        bool musicOn = true;
         // Slot 0 is never filled, so song numbers 1 to 4 can index the array directly.
         this.Song_state = new float[5];
         this.shuffle_state = UnityEngine.PlayerPrefs.GetFloat("shuffle_pp");
@@ -63,7 +62,7 @@ public class ATK_Plus : UnityEngine.MonoBehaviour
         if (this.shuffle_state == 0) this.AudioControllerMUSIC.shufflePlaylist = false;
         else if (this.shuffle_state == 1) this.AudioControllerMUSIC.shufflePlaylist = true;
         this.MusicBool = true;
-        if (this.MusicBool == musicOn) AudioController.PlayMusicPlaylist();
+        if (this.MusicBool) AudioController.PlayMusicPlaylist();
     }
     public virtual void  Update()
     {

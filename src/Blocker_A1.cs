@@ -53,13 +53,12 @@ public class Blocker_A1 : MonoBehaviour
 	/// </summary>
 	public virtual void FixedUpdate ()
 	{
-		bool StartTriggered = true;
 
 		if (!start && !tweenStarted) {
 			tweenStarted = true;
 			TweenToLocationB();
 		} else {
-			if (StatsFound == StartTriggered) {
+			if (StatsFound) {
 				start = RC_script.startTrial;
 			} else {
 				if (!StatsFound) {

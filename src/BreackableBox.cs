@@ -32,9 +32,6 @@ public class BreackableBox : MonoBehaviour
 	/// touching another rigidbody/collider.
 	public virtual void OnCollisionEnter (Collision winner)
 	{
-		
-		// crushme is always true, so the last condition is just the XplodeFromAnyhit flag.
-		bool crushme = true;
 	
 		if (!immortal) {
 		
@@ -43,7 +40,7 @@ public class BreackableBox : MonoBehaviour
 			if (winner.relativeVelocity.magnitude >= 2) {
 			
 				if (winner.gameObject.name == "Player1" || winner.gameObject.name == "Player2"
-				    || winner.gameObject.name == "Player3" || winner.gameObject.name == "Player4" || XplodeFromAnyhit == crushme) {
+				    || winner.gameObject.name == "Player3" || winner.gameObject.name == "Player4" || XplodeFromAnyhit) {
 				
 					GetCrushed();
 				

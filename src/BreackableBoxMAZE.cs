@@ -32,13 +32,12 @@ public bool Horizontal;
 	
 	void OnCollisionEnter (Collision winner) {
 	
-	bool Aurel = true;
 		
 		// An immortal box never reaches GetCrushed, so it neither plays the sound nor loses
 		// health.
 		if(immortal == false)
 		if (winner.relativeVelocity.magnitude >= 1)
-		if( winner.gameObject.name == "Player1" ||  winner.gameObject.name == "Player2" ||  winner.gameObject.name == "Player3" ||  winner.gameObject.name == "Player4" ||XplodeFromAnyhit == Aurel ){
+		if( winner.gameObject.name == "Player1" ||  winner.gameObject.name == "Player2" ||  winner.gameObject.name == "Player3" ||  winner.gameObject.name == "Player4" ||XplodeFromAnyhit ){
 			
 			GetCrushed();
 			
@@ -66,11 +65,10 @@ public bool Horizontal;
 	
 	IEnumerator GetDestroyed(){
 	
-	bool isTrue = true;
 	change_color();
 	
 	// The punch axis follows the wall orientation: Z for horizontal boxes, X otherwise.
-	if(Horizontal == isTrue)
+	if(Horizontal)
 		iTween.PunchScale(box_viz, iTween.Hash("amount", new Vector3(0, 0, 0.75f), "time", 5, "delay", 0)); 
 	else
 		iTween.PunchScale(box_viz, iTween.Hash("amount", new Vector3(0.75f, 0, 0), "time", 5, "delay", 0)); 

@@ -30,12 +30,11 @@ public Color newColor;
 	
 	void OnCollisionEnter (Collision winner) {
 	
-	bool Aurel = true;
 		
 		
 		// Impacts under 3 units of relative speed are ignored entirely.
 		if (winner.relativeVelocity.magnitude < 3){}
-		else if( winner.gameObject.name == "Player1" ||  winner.gameObject.name == "Player2" ||  winner.gameObject.name == "Player3" ||  winner.gameObject.name == "Player4" ||XplodeFromAnyhit == Aurel ){
+		else if( winner.gameObject.name == "Player1" ||  winner.gameObject.name == "Player2" ||  winner.gameObject.name == "Player3" ||  winner.gameObject.name == "Player4" ||XplodeFromAnyhit ){
 			
 			GetCrushed();
 			

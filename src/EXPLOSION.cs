@@ -29,15 +29,13 @@ public class EXPLOSION : MonoBehaviour
 
 	public void OnCollisionEnter(Collision winner)
     {
-        bool GoForIt = true;
 
         Debug.Log("Someone crashed Explo");
         
         Debug.Log(winner.gameObject.name);
 
-        // XplodeFromAnyhit is true and GoForIt is true, so any collision explodes, not only player
-        // ones.
-        if(winner.gameObject.name == ("Player1") ||winner.gameObject.name == ("Player2") || winner.gameObject.name == ("Player3") || winner.gameObject.name == ("Player4")||XplodeFromAnyhit == GoForIt )
+        // XplodeFromAnyhit is true, so any collision explodes, not only player ones.
+        if(winner.gameObject.name == ("Player1") ||winner.gameObject.name == ("Player2") || winner.gameObject.name == ("Player3") || winner.gameObject.name == ("Player4")||XplodeFromAnyhit )
 
         {
             Explode();

@@ -32,13 +32,12 @@ public class Gravit1_pallomeri : MonoBehaviour
     /// </summary>
     public void FixedUpdate()
     {
-        bool GoForIt = true;
 
         if (!start)
         {
             rigidbody.AddForce(gravityX, gravityY, gravityZ);
         }
-        else if (StatsFound == GoForIt)
+        else if (StatsFound)
         {
             start = RC_script.startTrial;
         }

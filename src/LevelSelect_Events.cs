@@ -121,9 +121,8 @@ public class LevelSelect_Events : MonoBehaviour
 	
 		public virtual void  SelectAllNone ()
 	{
-		bool tempbool = true;
 		
-		if (select_bool == tempbool) //Select None
+		if (select_bool) //Select None
 		{
 			SelectNone();
 			Select_Button_Label.text = "Select All";

@@ -171,18 +171,17 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 	// Player 1 gas control
 	public virtual System.Collections.IEnumerator p1_gas()
 	{
-		bool boolean_1 = true;
 		// Set before the control check so that a button already held during the start lights is
 		// remembered, and PlayerControls_Active can restart charging for it.
 		p1_gas_bool = true;
 		
-		if (PlayerCarControl_1 == boolean_1)
+		if (PlayerCarControl_1)
 		{
 			float ptiim = 0;
 			
 			// With the defaults each step adds 0.02 * 1000 = 20 every 0.1 s, so full charge takes
 			// about 5 s. Because the check runs before each write, p1_push never exceeds MAXPOWER.
-			while (ptiim <= MAXPOWER && p1_gas_bool == boolean_1)
+			while (ptiim <= MAXPOWER && p1_gas_bool)
 			{
 				// Written before the wait, so a release always uses the last completed step, not
 				// the one in progress.
@@ -194,7 +193,7 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 				ptiim += (transSpeed * MAXPOWER);
 			}		
 		}
-		else if (startTrial == boolean_1)
+		else if (startTrial)
 		{
 			// Before control is granted, a press only reports to the start lights instead of
 			// charging.
@@ -215,14 +214,13 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 	// Player 2 gas control
 	public virtual System.Collections.IEnumerator p2_gas()
 	{
-		bool boolean_2 = true;
 		p2_gas_bool = true;
 		
-		if (PlayerCarControl_2 == boolean_2)
+		if (PlayerCarControl_2)
 		{
 			float ptiim = 0;
 			
-			while (ptiim <= MAXPOWER && p2_gas_bool == boolean_2)
+			while (ptiim <= MAXPOWER && p2_gas_bool)
 			{
 				p2_push = (float)ptiim;
 				
@@ -231,7 +229,7 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 				ptiim += (transSpeed * MAXPOWER);
 			}
 		}
-		else if(startTrial == boolean_2)
+		else if(startTrial)
 		{
 			StartLights_script.P2_TRY();
 		}
@@ -248,14 +246,13 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 	//Player 3 gas control
 	public virtual System.Collections.IEnumerator p3_gas()
 	{
-		bool boolean_3 = true;
 		p3_gas_bool = true;
 		
-		if (PlayerCarControl_3 == boolean_3)
+		if (PlayerCarControl_3)
 		{
 			float ptiim = 0;
 			
-			while (ptiim <= MAXPOWER && p3_gas_bool == boolean_3)
+			while (ptiim <= MAXPOWER && p3_gas_bool)
 			{
 				p3_push = (float)ptiim;
 				
@@ -264,7 +261,7 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 				ptiim += (transSpeed * MAXPOWER);
 			}
 		}
-		else if(startTrial == boolean_3)
+		else if(startTrial)
 		{
 			StartLights_script.P3_TRY();
 		}
@@ -281,14 +278,13 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 	//Player 4 gas control
 	public virtual System.Collections.IEnumerator p4_gas()
 	{
-		bool boolean_4 = true;
 		p4_gas_bool = true;
 		
-		if (PlayerCarControl_4 == boolean_4)
+		if (PlayerCarControl_4)
 		{
 			float ptiim = 0;
 			
-			while (ptiim <= MAXPOWER && p4_gas_bool == boolean_4)
+			while (ptiim <= MAXPOWER && p4_gas_bool)
 			{
 				p4_push = (float)ptiim;
 				
@@ -297,7 +293,7 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 				ptiim += (transSpeed * MAXPOWER);
 			}
 		}
-		else if(startTrial == boolean_4)
+		else if(startTrial)
 		{
 			StartLights_script.P4_TRY();
 		}
@@ -314,7 +310,6 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 	
 	public virtual void PlayerControls_Active()
 	{
-		bool boolean_5 = true;
 		PlayerCarControl_1 = true;
 		PlayerCarControl_2 = true;
 		PlayerCarControl_3 = true;
@@ -324,19 +319,19 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 		
 		// Restarts charging for any player who was already holding the button when control
 		// arrived.
-		if(p1_gas_bool == boolean_5)
+		if(p1_gas_bool)
 		{
 			this.StartCoroutine(p1_gas());
 		}
-		if(p2_gas_bool == boolean_5)
+		if(p2_gas_bool)
 		{
 			this.StartCoroutine(p2_gas());
 		}
-		if(p3_gas_bool == boolean_5)
+		if(p3_gas_bool)
 		{
 			this.StartCoroutine(p3_gas());
 		}
-		if(p4_gas_bool == boolean_5)
+		if(p4_gas_bool)
 		{
 			this.StartCoroutine(p4_gas());
 		}

@@ -58,8 +58,7 @@ public class RC_Kolikko : UnityEngine.MonoBehaviour
 	// Player 1 gas control
 	public virtual System.Collections.IEnumerator p1_gas()
 	{
-		bool boolean_1 = true;
-		if (PlayerCarControl_1 == boolean_1)
+		if (PlayerCarControl_1)
 		{
 			p1_gas_bool = true;
 			
@@ -67,7 +66,7 @@ public class RC_Kolikko : UnityEngine.MonoBehaviour
 			// are written 0.1 s apart, and the loop ends once the value drops below -0.1.
 			float ptiim = 1;	
 			
-			while (ptiim >= -0.1f && p1_gas_bool == boolean_1)
+			while (ptiim >= -0.1f && p1_gas_bool)
 			{		
 				// The wait comes before the write, so for the first 0.1 s the push keeps its
 				// earlier value, which is zero after a stop.
@@ -96,14 +95,13 @@ public class RC_Kolikko : UnityEngine.MonoBehaviour
 	// Player 2 gas control
 	public virtual System.Collections.IEnumerator p2_gas()
 	{
-		bool boolean_2 = true;
-		if (PlayerCarControl_2 == boolean_2)
+		if (PlayerCarControl_2)
 		{
 			p2_gas_bool = true;
 			
 			float ptiim = 1;	
 			
-			while (ptiim >= -0.1f && p2_gas_bool == boolean_2)
+			while (ptiim >= -0.1f && p2_gas_bool)
 			{		
 				yield return new UnityEngine.WaitForSeconds(0.1f);
 				p2_push = (float)ptiim;
@@ -126,14 +124,13 @@ public class RC_Kolikko : UnityEngine.MonoBehaviour
 	// Player 3 gas control
 	public virtual System.Collections.IEnumerator p3_gas()
 	{
-		bool boolean_3 = true;
-		if (PlayerCarControl_3 == boolean_3)
+		if (PlayerCarControl_3)
 		{
 			p3_gas_bool = true;
 			
 			float ptiim = 1;	
 			
-			while (ptiim >= -0.1f && p3_gas_bool == boolean_3)
+			while (ptiim >= -0.1f && p3_gas_bool)
 			{		
 				yield return new UnityEngine.WaitForSeconds(0.1f);
 				p3_push = (float)ptiim;
@@ -156,14 +153,13 @@ public class RC_Kolikko : UnityEngine.MonoBehaviour
 	// Player 4 gas control
 	public virtual System.Collections.IEnumerator p4_gas()
 	{
-		bool boolean_4 = true;
-		if (PlayerCarControl_4 == boolean_4)
+		if (PlayerCarControl_4)
 		{
 			p4_gas_bool = true;
 			
 			float ptiim = 1;	
 			
-			while (ptiim >= -0.1f && p4_gas_bool == boolean_4)
+			while (ptiim >= -0.1f && p4_gas_bool)
 			{		
 				yield return new UnityEngine.WaitForSeconds(0.1f);
 				p4_push = (float)ptiim;

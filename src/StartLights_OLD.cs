@@ -120,7 +120,6 @@ public class StartLights_OLD : MonoBehaviour
 	public void GiveBonuses()
 	{
 		
-		bool won = true;
 		
 		GameObject RC = GameObject.Find("!RemoteControl");
 		RC_Charger charger = default(RC_Charger);
@@ -129,7 +128,7 @@ public class StartLights_OLD : MonoBehaviour
 		
 		// Charger picks which component to use; only that reference is assigned, and the
 		// per-player branches below check the same flag so the other one is never touched.
-		if (Charger == won)
+		if (Charger)
 		{
 			charger = (RC_Charger)RC.GetComponent (typeof(RC_Charger));
 			charger.PlayerControls_Active ();	
@@ -142,37 +141,37 @@ public class StartLights_OLD : MonoBehaviour
 		
 		// A player gets the bonus only if they pressed inside the window and never pressed too
 		// early; one early press rules them out for good.
-		if (player1_start_won == won)
+		if (player1_start_won)
 			if (!player1_start_lost)
 			{
-				if (Charger == won)
+				if (Charger)
 					charger.GivePlayer1_StartBonus ();
 				else
 					StartCoroutine(RC_script.GivePlayer1_StartBonus ());
 			}
 		
-		if (player2_start_won == won)
+		if (player2_start_won)
 			if (!player2_start_lost)
 			{
-				if (Charger == won)
+				if (Charger)
 					charger.GivePlayer2_StartBonus ();
 				else
 					StartCoroutine(RC_script.GivePlayer2_StartBonus ());
 			}
 		
-		if (player3_start_won == won)
+		if (player3_start_won)
 			if (!player3_start_lost)
 			{
-				if (Charger == won)
+				if (Charger)
 					charger.GivePlayer3_StartBonus ();
 				else
 					StartCoroutine(RC_script.GivePlayer3_StartBonus ());
 			}
 		
-		if (player4_start_won == won)
+		if (player4_start_won)
 			if (!player4_start_lost)
 			{
-				if (Charger == won)
+				if (Charger)
 					charger.GivePlayer4_StartBonus ();
 				else
 					StartCoroutine(RC_script.GivePlayer4_StartBonus ());
@@ -184,7 +183,6 @@ public class StartLights_OLD : MonoBehaviour
 	public void P1_TRY ()
 	{
 		
-		bool won = true;
 		
 		Debug.Log("p1_TRY");
 		
@@ -197,7 +195,7 @@ public class StartLights_OLD : MonoBehaviour
 		}
 		
 		// player pressed at hit_zone!
-		if (HIT_ZONE_BOOLEAN == won && !player1_start_lost)
+		if (HIT_ZONE_BOOLEAN && !player1_start_lost)
 		{		
 			Debug.Log("p1_WON!!!");
 			player1_start_won=true;
@@ -208,41 +206,38 @@ public class StartLights_OLD : MonoBehaviour
 	
 	public void P2_TRY()
 	{
-		bool won = true;
 		
 		
 		if (!HIT_ZONE_BOOLEAN)
 			player2_start_lost=true;
 		
 		// player pressed at hit_zone!
-		if (HIT_ZONE_BOOLEAN == won && !player2_start_lost)		
+		if (HIT_ZONE_BOOLEAN && !player2_start_lost)		
 			player2_start_won=true;		
 	}
 	
 	public void P3_TRY()
 	{
-		bool won = true;
 		
 		
 		if (!HIT_ZONE_BOOLEAN)
 			player3_start_lost=true;
 		
 		// player pressed at hit_zone!
-		if (HIT_ZONE_BOOLEAN == won && !player3_start_lost)		
+		if (HIT_ZONE_BOOLEAN && !player3_start_lost)		
 			player3_start_won=true;
 		
 	}
 	
 	public void P4_TRY()
 	{
-		bool won = true;
 		
 		
 		if (!HIT_ZONE_BOOLEAN)
 			player4_start_lost=true;
 		
 		// player pressed at hit_zone!
-		if (HIT_ZONE_BOOLEAN == won && !player4_start_lost)		
+		if (HIT_ZONE_BOOLEAN && !player4_start_lost)		
 			player4_start_won=true;
 		
 	}

@@ -187,13 +187,12 @@ public class achievement_event : MonoBehaviour
 
 	public virtual void continue_game()
 	{
-		bool boo = true;
 		Time.timeScale = 1;
 		// The popup is hidden by moving it far below the screen, not by disabling it.
 		ach_root.transform.localPosition = new Vector3(0, -4000, 0);
 		// Only Fish Tank and Forever Alone hand control back through pgame_events. The flags are
 		// never cleared here, so once set they stay true for later popups too.
-		if(((FishTankJustHappened == boo) || (ForeverAloneJustHappened == boo)))
+		if(FishTankJustHappened || ForeverAloneJustHappened)
 		{
 			pgame_events_script.continue_to_game();
 		}

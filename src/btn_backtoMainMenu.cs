@@ -22,9 +22,8 @@ public class btn_backtoMainMenu : MonoBehaviour
 	
 	public virtual void  Update ()
 	{	
-		var tempBOOL1 = true;
 		
-		if(ShowGUI == tempBOOL1) {
+		if(ShowGUI) {
 			//if in level then NBOOL would be true and button is visible
 			guiTexture.enabled = true;
 			}
@@ -33,7 +32,7 @@ public class btn_backtoMainMenu : MonoBehaviour
 				guiTexture.enabled = false;
 			}
 		
-		if(ShowGUI == tempBOOL1)
+		if(ShowGUI)
 		{
 				//For touchscreens
 			if( Input.touchCount > 0) {

@@ -18,8 +18,7 @@ public virtual void Update () {
 }
 
 public virtual void OnCollisionEnter ( UnityEngine.Collision winner  ) {
-bool a = true;
-if (no_winners == a)
+if (no_winners)
 {
 UnityEngine.Debug.Log ("Someone Entered 2ndaryWinZone");
 UnityEngine.Debug.Log ( winner.gameObject.name );

@@ -478,8 +478,7 @@ public class pgame_events : MonoBehaviour
 	/// </summary>
 	public virtual void Player1_Push()
 	{
-		bool ShowGUI = true;
-		if (p1_push_allowed == ShowGUI)
+		if (p1_push_allowed)
 		{
 			p1_push_allowed = false;
 			if (player1_currentState >= MAXSTATES)
@@ -512,8 +511,7 @@ public class pgame_events : MonoBehaviour
 
 	public virtual void Player2_Push()
 	{
-		bool ShowGUI = true;
-		if (p2_push_allowed == ShowGUI)
+		if (p2_push_allowed)
 		{
 			p2_push_allowed = false;
 			if (player2_currentState >= MAXSTATES)
@@ -544,8 +542,7 @@ public class pgame_events : MonoBehaviour
 
 	public virtual void Player3_Push()
 	{
-		bool ShowGUI = true;
-		if (p3_push_allowed == ShowGUI)
+		if (p3_push_allowed)
 		{
 			p3_push_allowed = false;
 			if (player3_currentState >= MAXSTATES)
@@ -576,8 +573,7 @@ public class pgame_events : MonoBehaviour
 
 	public virtual void Player4_Push()
 	{
-		bool ShowGUI = true;
-		if (p4_push_allowed == ShowGUI)
+		if (p4_push_allowed)
 		{
 			p4_push_allowed = false;
 			if (player4_currentState >= MAXSTATES)

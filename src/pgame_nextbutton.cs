@@ -19,9 +19,7 @@ public class pgame_nextbutton : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ShowGUI = true;
-		// The local ShowGUI is always true, so this compares the field with true.
-		if (this.ShowGUI == ShowGUI)
+		if (this.ShowGUI)
 		{
 			guiTexture.enabled = true;
 		}
@@ -29,7 +27,7 @@ public class pgame_nextbutton : MonoBehaviour
 		{
 			guiTexture.enabled = false;
 		}
-		if (this.ShowGUI == ShowGUI && Input.touchCount > 0)
+		if (this.ShowGUI && Input.touchCount > 0)
 		{
 			// Several touches beginning on the texture in the same frame each call
 			// LetsDoTheAction.

@@ -19,8 +19,7 @@ public class start_game_menu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool ShowGUI = true;
-		if (start_game_menu.ShowGUI == ShowGUI)
+		if (start_game_menu.ShowGUI)
 		{
 			guiTexture.enabled = true;
 		}
@@ -28,7 +27,7 @@ public class start_game_menu : MonoBehaviour
 		{
 			guiTexture.enabled = false;
 		}
-		if (start_game_menu.ShowGUI == ShowGUI && Input.touchCount > 0)
+		if (start_game_menu.ShowGUI && Input.touchCount > 0)
 		{
 			for (int i = 0; i < Input.touchCount; i++)
 			{
