@@ -84,20 +84,17 @@ public class Blocker_A1 : MonoBehaviour
 		GoinTo = 1;
 
 	
-		GameObject tmpTweenGameObject = this.gameObject;
-
-		
-		Hashtable tmpTweenHashTable = new Hashtable();
+		Hashtable tweenArgs = new Hashtable();
 	
-		tmpTweenHashTable.Add("position", posA);
-		tmpTweenHashTable.Add("delay", 5f);
-		tmpTweenHashTable.Add("easetype", "easeInOutExpo");
-		tmpTweenHashTable.Add("time", 10f);
-		tmpTweenHashTable.Add("islocal", true);
-		tmpTweenHashTable.Add("oncompletetarget", this.gameObject);
-		tmpTweenHashTable.Add("oncomplete", "TweenToLocationB");
+		tweenArgs.Add("position", posA);
+		tweenArgs.Add("delay", 5f);
+		tweenArgs.Add("easetype", "easeInOutExpo");
+		tweenArgs.Add("time", 10f);
+		tweenArgs.Add("islocal", true);
+		tweenArgs.Add("oncompletetarget", this.gameObject);
+		tweenArgs.Add("oncomplete", "TweenToLocationB");
 		
-		iTween.MoveTo(tmpTweenGameObject, tmpTweenHashTable);
+		iTween.MoveTo(this.gameObject, tweenArgs);
 	
 	}
 
@@ -107,20 +104,17 @@ public class Blocker_A1 : MonoBehaviour
 	
 		GoinTo = 2;
 	
-		GameObject tmpTweenGameObject = this.gameObject;
-
-		
-		Hashtable tmpTweenHashTable = new Hashtable();
+		Hashtable tweenArgs = new Hashtable();
 	
-		tmpTweenHashTable.Add("position", posB);
-		tmpTweenHashTable.Add("delay", 5f);
-		tmpTweenHashTable.Add("easetype", "easeInOutExpo");
-		tmpTweenHashTable.Add("time", 10f);
-		tmpTweenHashTable.Add("islocal", true);
-		tmpTweenHashTable.Add("oncompletetarget", this.gameObject);
-		tmpTweenHashTable.Add("oncomplete", "TweenToLocationA");
+		tweenArgs.Add("position", posB);
+		tweenArgs.Add("delay", 5f);
+		tweenArgs.Add("easetype", "easeInOutExpo");
+		tweenArgs.Add("time", 10f);
+		tweenArgs.Add("islocal", true);
+		tweenArgs.Add("oncompletetarget", this.gameObject);
+		tweenArgs.Add("oncomplete", "TweenToLocationA");
 		
-		iTween.MoveTo(tmpTweenGameObject, tmpTweenHashTable);
+		iTween.MoveTo(this.gameObject, tweenArgs);
 	}
 
 	

@@ -67,17 +67,15 @@ public class BreackableBox : MonoBehaviour
 
 			print("Box gets damaged");
 
-			GameObject tmpTweenGameObject = box_viz;
+			Hashtable tweenArgs = new Hashtable();
 		
-			Hashtable tmpTweenHashTable = new Hashtable();
+			tweenArgs.Add("amount", new Vector3(1.1f,1.1f,1.1f));
 		
-			tmpTweenHashTable.Add("amount", new Vector3(1.1f,1.1f,1.1f));
+			tweenArgs.Add("time", 5f);
 		
-			tmpTweenHashTable.Add("time", 5f);
+			tweenArgs.Add("delay", 0f);
 		
-			tmpTweenHashTable.Add("delay", 0f);
-		
-			iTween.PunchScale(tmpTweenGameObject,tmpTweenHashTable); 		 
+			iTween.PunchScale(box_viz,tweenArgs); 		 
 			
 
 		
@@ -98,17 +96,15 @@ public class BreackableBox : MonoBehaviour
 	
 		change_color();
 	
-		GameObject tmpTweenGameObject = box_viz;
+		Hashtable tweenArgs = new Hashtable();
 		
-		Hashtable tmpTweenHashTable = new Hashtable();
+		tweenArgs.Add("amount", new Vector3(0.75f,0.75f,0.75f));
 		
-		tmpTweenHashTable.Add("amount", new Vector3(0.75f,0.75f,0.75f));
+		tweenArgs.Add("time", 5f);
 		
-		tmpTweenHashTable.Add("time", 5f);
+		tweenArgs.Add("delay", 0f);
 		
-		tmpTweenHashTable.Add("delay", 0f);
-		
-		iTween.PunchScale(tmpTweenGameObject,tmpTweenHashTable); 		 
+		iTween.PunchScale(box_viz,tweenArgs); 		 
 
 		// Waits for part of the 5 s punch before the object is destroyed.
 		yield return new WaitForSeconds(2.5f);

@@ -115,16 +115,14 @@ public class Diamond_Main_Cross : MonoBehaviour
 	
 	 DiamondColor[ (int)myX , (int)myY ] = 0;
 	 
-	 float AddPointsFor = SmoothCriminal;
 	 
-	 
-	 if(AddPointsFor == 1)
+	 if(SmoothCriminal == 1)
 	 points_pl1 += 1;
-	 else if(AddPointsFor == 2)
+	 else if(SmoothCriminal == 2)
 	 points_pl2 += 1;
-	 else if(AddPointsFor == 3)
+	 else if(SmoothCriminal == 3)
 	 points_pl3 += 1;
-	 else if(AddPointsFor == 4)
+	 else if(SmoothCriminal == 4)
 	 points_pl4 += 1;
 
 	 diamonds_destroyed += 1;

@@ -151,8 +151,7 @@ public class Diamond_Single : MonoBehaviour
     /// </summary>
     public System.Collections.IEnumerator GetDestroyed()
     {
-		GameObject innerTween = box_viz;
-		iTween.PunchScale(innerTween, iTween.Hash("amount", new Vector3(0.75f, 0.75f, 0.75f), "time", 4, "delay", 0));
+		iTween.PunchScale(box_viz, iTween.Hash("amount", new Vector3(0.75f, 0.75f, 0.75f), "time", 4, "delay", 0));
         yield return new WaitForSeconds(2);
         UnityEngine.Object.Destroy(gameObject);
     }

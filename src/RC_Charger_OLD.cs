@@ -177,20 +177,20 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 		
 		if (PlayerCarControl_1)
 		{
-			float ptiim = 0;
+			float charge = 0;
 			
 			// With the defaults each step adds 0.02 * 1000 = 20 every 0.1 s, so full charge takes
 			// about 5 s. Because the check runs before each write, p1_push never exceeds MAXPOWER.
-			while (ptiim <= MAXPOWER && p1_gas_bool)
+			while (charge <= MAXPOWER && p1_gas_bool)
 			{
 				// Written before the wait, so a release always uses the last completed step, not
 				// the one in progress.
-				p1_push = (float)ptiim;
+				p1_push = charge;
 				
 				yield return new UnityEngine.WaitForSeconds(trans_wait_time);
 				// A release, or a newer press, has written the charge since: this one is over.
-				if (p1_push != ptiim) break;
-				ptiim += (transSpeed * MAXPOWER);
+				if (p1_push != charge) break;
+				charge += (transSpeed * MAXPOWER);
 			}		
 		}
 		else if (startTrial)
@@ -218,15 +218,15 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 		
 		if (PlayerCarControl_2)
 		{
-			float ptiim = 0;
+			float charge = 0;
 			
-			while (ptiim <= MAXPOWER && p2_gas_bool)
+			while (charge <= MAXPOWER && p2_gas_bool)
 			{
-				p2_push = (float)ptiim;
+				p2_push = charge;
 				
 				yield return new UnityEngine.WaitForSeconds(trans_wait_time);
-				if (p2_push != ptiim) break;
-				ptiim += (transSpeed * MAXPOWER);
+				if (p2_push != charge) break;
+				charge += (transSpeed * MAXPOWER);
 			}
 		}
 		else if(startTrial)
@@ -250,15 +250,15 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 		
 		if (PlayerCarControl_3)
 		{
-			float ptiim = 0;
+			float charge = 0;
 			
-			while (ptiim <= MAXPOWER && p3_gas_bool)
+			while (charge <= MAXPOWER && p3_gas_bool)
 			{
-				p3_push = (float)ptiim;
+				p3_push = charge;
 				
 				yield return new UnityEngine.WaitForSeconds(trans_wait_time);
-				if (p3_push != ptiim) break;
-				ptiim += (transSpeed * MAXPOWER);
+				if (p3_push != charge) break;
+				charge += (transSpeed * MAXPOWER);
 			}
 		}
 		else if(startTrial)
@@ -282,15 +282,15 @@ public class RC_Charger_OLD : UnityEngine.MonoBehaviour
 		
 		if (PlayerCarControl_4)
 		{
-			float ptiim = 0;
+			float charge = 0;
 			
-			while (ptiim <= MAXPOWER && p4_gas_bool)
+			while (charge <= MAXPOWER && p4_gas_bool)
 			{
-				p4_push = (float)ptiim;
+				p4_push = charge;
 				
 				yield return new UnityEngine.WaitForSeconds(trans_wait_time);
-				if (p4_push != ptiim) break;
-				ptiim += (transSpeed * MAXPOWER);
+				if (p4_push != charge) break;
+				charge += (transSpeed * MAXPOWER);
 			}
 		}
 		else if(startTrial)

@@ -64,15 +64,15 @@ public class RC_Kolikko : UnityEngine.MonoBehaviour
 			
 			// A press starts at full strength and decays. Values 1, 0.8, 0.6, 0.4, 0.2 and about 0
 			// are written 0.1 s apart, and the loop ends once the value drops below -0.1.
-			float ptiim = 1;	
+			float push = 1;	
 			
-			while (ptiim >= -0.1f && p1_gas_bool)
+			while (push >= -0.1f && p1_gas_bool)
 			{		
 				// The wait comes before the write, so for the first 0.1 s the push keeps its
 				// earlier value, which is zero after a stop.
 				yield return new UnityEngine.WaitForSeconds(0.1f);
-				p1_push = (float)ptiim;
-				ptiim -= 0.2f;
+				p1_push = push;
+				push -= 0.2f;
 			}
 			
 			// A release partway through leaves a partial value behind, so it is cleared here as
@@ -99,13 +99,13 @@ public class RC_Kolikko : UnityEngine.MonoBehaviour
 		{
 			p2_gas_bool = true;
 			
-			float ptiim = 1;	
+			float push = 1;	
 			
-			while (ptiim >= -0.1f && p2_gas_bool)
+			while (push >= -0.1f && p2_gas_bool)
 			{		
 				yield return new UnityEngine.WaitForSeconds(0.1f);
-				p2_push = (float)ptiim;
-				ptiim -= 0.2f;
+				p2_push = push;
+				push -= 0.2f;
 			}
 			
 			if(p2_gas_bool == false)
@@ -128,13 +128,13 @@ public class RC_Kolikko : UnityEngine.MonoBehaviour
 		{
 			p3_gas_bool = true;
 			
-			float ptiim = 1;	
+			float push = 1;	
 			
-			while (ptiim >= -0.1f && p3_gas_bool)
+			while (push >= -0.1f && p3_gas_bool)
 			{		
 				yield return new UnityEngine.WaitForSeconds(0.1f);
-				p3_push = (float)ptiim;
-				ptiim -= 0.2f;
+				p3_push = push;
+				push -= 0.2f;
 			}
 			
 			if(p3_gas_bool == false)
@@ -157,13 +157,13 @@ public class RC_Kolikko : UnityEngine.MonoBehaviour
 		{
 			p4_gas_bool = true;
 			
-			float ptiim = 1;	
+			float push = 1;	
 			
-			while (ptiim >= -0.1f && p4_gas_bool)
+			while (push >= -0.1f && p4_gas_bool)
 			{		
 				yield return new UnityEngine.WaitForSeconds(0.1f);
-				p4_push = (float)ptiim;
-				ptiim -= 0.2f;
+				p4_push = push;
+				push -= 0.2f;
 			}
 			
 			if(p4_gas_bool == false)

@@ -163,13 +163,13 @@ public class achievement_event : MonoBehaviour
 		// otherwise it would never advance. continue_game restores time.
 		Time.timeScale = 0;
 		ach_root.transform.localPosition = new Vector3(0, 0, 0);
-		iTween.ScaleTo(lock_icon, ((Hashtable)(new Hashtable(){{"x", 350}, {"y", 350}, {"easetype", "spring"}, {"time", 0.5f}, {"ignoretimescale", true}})));
-		iTween.ScaleTo(Rays, ((Hashtable)(new Hashtable(){{"x", 1500}, {"y", 1500}, {"easetype", "easeOutQuad"}, {"time", 0.6f}, {"ignoretimescale", true}})));
+		iTween.ScaleTo(lock_icon, new Hashtable(){{"x", 350}, {"y", 350}, {"easetype", "spring"}, {"time", 0.5f}, {"ignoretimescale", true}});
+		iTween.ScaleTo(Rays, new Hashtable(){{"x", 1500}, {"y", 1500}, {"easetype", "easeOutQuad"}, {"time", 0.6f}, {"ignoretimescale", true}});
 		// Rays spin indefinitely, one turn per 50 s. The loop is never stopped in this class.
-		iTween.RotateAdd(Rays, ((Hashtable)(new Hashtable(){{"amount", new Vector3(0, 0, -360)}, {"time", 50}, {"easetype", "linear"}, {"looptype", "loop"}, {"ignoretimescale", true}})));
-		iTween.MoveTo(ach_label1_go, ((Hashtable)(new Hashtable(){{"position", new Vector3(0, local_y, 0)}, {"time", 0.75f}, {"easetype", "easeInOutQuart"}, {"ignoretimescale", true}, {"islocal", true}})));
-		iTween.MoveTo(ach_label2_go, ((Hashtable)(new Hashtable(){{"position", new Vector3(0, -local_y, 0)}, {"time", 0.75f}, {"easetype", "easeInOutQuart"}, {"ignoretimescale", true}, {"islocal", true}})));
-		iTween.ScaleTo(InviButtonRoot, ((Hashtable)(new Hashtable(){{"x", 1}, {"y", 1}, {"easetype", "linear"}, {"time", 3}, {"ignoretimescale", true}})));
+		iTween.RotateAdd(Rays, new Hashtable(){{"amount", new Vector3(0, 0, -360)}, {"time", 50}, {"easetype", "linear"}, {"looptype", "loop"}, {"ignoretimescale", true}});
+		iTween.MoveTo(ach_label1_go, new Hashtable(){{"position", new Vector3(0, local_y, 0)}, {"time", 0.75f}, {"easetype", "easeInOutQuart"}, {"ignoretimescale", true}, {"islocal", true}});
+		iTween.MoveTo(ach_label2_go, new Hashtable(){{"position", new Vector3(0, -local_y, 0)}, {"time", 0.75f}, {"easetype", "easeInOutQuart"}, {"ignoretimescale", true}, {"islocal", true}});
+		iTween.ScaleTo(InviButtonRoot, new Hashtable(){{"x", 1}, {"y", 1}, {"easetype", "linear"}, {"time", 3}, {"ignoretimescale", true}});
 	}
 
 	public virtual void UnlockLevel(float unlock)

@@ -36,28 +36,22 @@ public class dash_collider_script : UnityEngine.MonoBehaviour
     }
     public virtual void  OnCollisionEnter(UnityEngine.Collision collision)
     {
-        int contactIndex = 0;
-        UnityEngine.ContactPoint[] contacts = collision.contacts;
-        UnityEngine.ContactPoint contact;
-        float playerNumber;
-        for (int contactCount = contacts.Length; contactIndex < contactCount; contactIndex ++) //this is where you cance change the number for how hard the object that your controling hits the other object for waht volume will.
+        foreach (UnityEngine.ContactPoint contact in collision.contacts) //this is where you cance change the number for how hard the object that your controling hits the other object for waht volume will.
         {
-            contact = contacts[contactIndex];
             // A hit faster than 5 spawns one effect for each contact point, so three contacts give
             // three effects.
-            if (!(collision.relativeVelocity.magnitude <= 5)) this.ballPool.Spawn(contact.point, UnityEngine.Quaternion.identity); //this is where you can change the speed that you have to be going to make the partical volume
+            if (collision.relativeVelocity.magnitude > 5) this.ballPool.Spawn(contact.point, UnityEngine.Quaternion.identity); //this is where you can change the speed that you have to be going to make the partical volume
         }
         // Plays once per collision faster than 1, whatever the tag of the other object.
-        if (!(collision.relativeVelocity.magnitude <= 1)) AudioController.Play("Punch");
+        if (collision.relativeVelocity.magnitude > 1) AudioController.Play("Punch");
         // The cry depends on this object's iAmPlayer, and a value outside 1 to 4 plays nothing.
         if (collision.gameObject.tag == "player")
-            if (!(collision.relativeVelocity.magnitude <= 1))
+            if (collision.relativeVelocity.magnitude > 1)
             {
-                playerNumber = this.iAmPlayer;
-                if (playerNumber == 1) AudioController.Play("p1_ouh", (float) this.OuhVolume, 0f, 0f);
-                else if (playerNumber == 2) AudioController.Play("p2_ouh", (float) this.OuhVolume, 0f, 0f);
-                else if (playerNumber == 3) AudioController.Play("p3_ouh", (float) this.OuhVolume, 0f, 0f);
-                else if (playerNumber == 4) AudioController.Play("p4_ouh", (float) this.OuhVolume, 0f, 0f);
+                if (this.iAmPlayer == 1) AudioController.Play("p1_ouh", (float) this.OuhVolume, 0f, 0f);
+                else if (this.iAmPlayer == 2) AudioController.Play("p2_ouh", (float) this.OuhVolume, 0f, 0f);
+                else if (this.iAmPlayer == 3) AudioController.Play("p3_ouh", (float) this.OuhVolume, 0f, 0f);
+                else if (this.iAmPlayer == 4) AudioController.Play("p4_ouh", (float) this.OuhVolume, 0f, 0f);
             }
     }
     public virtual void  SpawnBall()

@@ -24,35 +24,30 @@ public class joystick_rotator : MonoBehaviour
 
 		float step = speed * Time.deltaTime;
 
-		newDir = Vector3.RotateTowards((FingerHitPoint.forward), relativePos, step, 0f);
+		newDir = Vector3.RotateTowards(FingerHitPoint.forward, relativePos, step, 0f);
 		// The y value is copied from x before LookRotation.
 		newDir.y = newDir.x;
 		DashArrow.localRotation = Quaternion.LookRotation(newDir);
 	
 		// The quaternion components are edited directly, not Euler angles. The y component is
 		// copied into z, then x and y are cleared, leaving a rotation built only from z and w.
-		float ar  = DashArrow.localRotation.y;
-
+		Quaternion Arrowrotv = DashArrow.localRotation;
 		
-		Quaternion Arrowrotv = (DashArrow.localRotation);
-		
-		Arrowrotv.z = ar;
+		Arrowrotv.z = Arrowrotv.y;
 
-		DashArrow.localRotation = (Arrowrotv);
+		DashArrow.localRotation = Arrowrotv;
 
 
-		int aa  = 0;
 		Quaternion Arrowrotx = DashArrow.localRotation;
-		Arrowrotx.x = aa;
+		Arrowrotx.x = 0;
 
 		DashArrow.localRotation = Arrowrotx;
 
 
-		int ay  = 0;
-		Quaternion Arrowroty = (DashArrow.localRotation);
-		Arrowroty.y = ay;
+		Quaternion Arrowroty = DashArrow.localRotation;
+		Arrowroty.y = 0;
 
-		DashArrow.localRotation = (Arrowroty);
+		DashArrow.localRotation = Arrowroty;
 
 	
 	}

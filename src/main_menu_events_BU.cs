@@ -1248,136 +1248,111 @@ public class main_menu_events_BU : UnityEngine.MonoBehaviour
 	
 	public virtual void MenuStartTweens()
 	{
-		float posx = default(float);
-		float posy = default(float);
-		UnityEngine.Vector3 posz = default(UnityEngine.Vector3);
 		// Scale is saved before the logo is collapsed so that ScaleTo can grow it back to its
 		// scene size.
-		posx = DD_Logo.transform.localScale.x;
-		posy = DD_Logo.transform.localScale.y;
-		posz = DD_Logo.transform.localPosition;
+		float scalex = DD_Logo.transform.localScale.x;
+		float scaley = DD_Logo.transform.localScale.y;
 		// Only x and y are zeroed; z keeps its value.
 		DD_Logo.transform.localScale = new UnityEngine.Vector3(0, DD_Logo.transform.localScale.y, DD_Logo.transform.localScale.z);
 		DD_Logo.transform.localScale = new UnityEngine.Vector3(DD_Logo.transform.localScale.x, 0, DD_Logo.transform.localScale.z);
-		UnityEngine.GameObject logoScaleObject = DD_Logo;
 		Hashtable logoScaleArgs = new Hashtable();
-		logoScaleArgs.Add("x", posx);
-		logoScaleArgs.Add("y", posy);
+		logoScaleArgs.Add("x", scalex);
+		logoScaleArgs.Add("y", scaley);
 		logoScaleArgs.Add("time", 5);
 		logoScaleArgs.Add("easetype", "easeOutElastic");
 		// The logo starts growing after 1 s and takes 5 s with an elastic overshoot. The punch
 		// below shares the same delay.
 		logoScaleArgs.Add("delay", 1);
-		iTween.ScaleTo(logoScaleObject, logoScaleArgs);
-		UnityEngine.GameObject logoPunchObject = DD_Logo;
+		iTween.ScaleTo(DD_Logo, logoScaleArgs);
 		Hashtable logoPunchArgs = new Hashtable();
 		logoPunchArgs.Add("z", 15);
 		logoPunchArgs.Add("time", 5);
 		logoPunchArgs.Add("delay", 1);
-		iTween.PunchRotation(logoPunchObject, logoPunchArgs);
-		UnityEngine.Vector3 b1pos = default(UnityEngine.Vector3);
-		UnityEngine.Vector3 b2pos = default(UnityEngine.Vector3);
-		UnityEngine.Vector3 b3pos = default(UnityEngine.Vector3);
-		UnityEngine.Vector3 b4pos = default(UnityEngine.Vector3);
-		b1pos = button1.transform.localPosition;
-		b2pos = button2.transform.localPosition;
-		b3pos = button3.transform.localPosition;
-		b4pos = button4.transform.localPosition;
+		iTween.PunchRotation(DD_Logo, logoPunchArgs);
+		UnityEngine.Vector3 b1pos = button1.transform.localPosition;
+		UnityEngine.Vector3 b2pos = button2.transform.localPosition;
+		UnityEngine.Vector3 b3pos = button3.transform.localPosition;
+		UnityEngine.Vector3 b4pos = button4.transform.localPosition;
 		// Shifted 1400 units right so MoveTo can slide each button back to the position saved just
 		// above. The save must come before this shift.
 		button1.transform.localPosition += new UnityEngine.Vector3(1400, 0, 0);
 		button2.transform.localPosition += new UnityEngine.Vector3(1400, 0, 0);
 		button3.transform.localPosition += new UnityEngine.Vector3(1400, 0, 0);
 		button4.transform.localPosition += new UnityEngine.Vector3(1400, 0, 0);
-		float tw2 = default(float);
-		tw2 = 1;
-		float delay = default(float);
-		delay = 2;
-		float anim_speed = default(float);
-		anim_speed = 4;
-		float anim_speed2 = default(float);
-		anim_speed2 = 8;
-		float delay2 = default(float);
-		delay2 = 0.5f;
-		UnityEngine.GameObject button1MoveObject = button1;
+		float stagger = 1;
+		float delay = 2;
+		float anim_speed = 4;
+		float anim_speed2 = 8;
+		float delay2 = 0.5f;
 		Hashtable button1MoveArgs = new Hashtable();
 		button1MoveArgs.Add("position", b1pos);
 		button1MoveArgs.Add("time", anim_speed);
 		button1MoveArgs.Add("easetype", "easeInQuad");
 		button1MoveArgs.Add("islocal", true);
-		// Staggered by tw2, so the buttons start sliding back at 3, 4, 5 and 6 s.
-		button1MoveArgs.Add("delay", delay + tw2);
-		iTween.MoveTo(button1MoveObject, button1MoveArgs);
-		UnityEngine.GameObject button2MoveObject = button2;
+		// One stagger apart, so the buttons start sliding back at 3, 4, 5 and 6 s.
+		button1MoveArgs.Add("delay", delay + stagger);
+		iTween.MoveTo(button1, button1MoveArgs);
 		Hashtable button2MoveArgs = new Hashtable();
 		button2MoveArgs.Add("position", b2pos);
 		button2MoveArgs.Add("time", anim_speed);
 		button2MoveArgs.Add("easetype", "easeInQuad");
 		button2MoveArgs.Add("islocal", true);
-		button2MoveArgs.Add("delay", delay + 2 * tw2);
-		iTween.MoveTo(button2MoveObject, button2MoveArgs);
-		UnityEngine.GameObject button3MoveObject = button3;
+		button2MoveArgs.Add("delay", delay + 2 * stagger);
+		iTween.MoveTo(button2, button2MoveArgs);
 		Hashtable button3MoveArgs = new Hashtable();
 		button3MoveArgs.Add("position", b3pos);
 		button3MoveArgs.Add("time", anim_speed);
 		button3MoveArgs.Add("easetype", "easeInQuad");
 		button3MoveArgs.Add("islocal", true);
-		button3MoveArgs.Add("delay", delay + 3 * tw2);
-		iTween.MoveTo(button3MoveObject, button3MoveArgs);
-		UnityEngine.GameObject button4MoveObject = button4;
+		button3MoveArgs.Add("delay", delay + 3 * stagger);
+		iTween.MoveTo(button3, button3MoveArgs);
 		Hashtable button4MoveArgs = new Hashtable();
 		button4MoveArgs.Add("position", b4pos);
 		button4MoveArgs.Add("time", anim_speed);
 		button4MoveArgs.Add("easetype", "easeInQuad");
 		button4MoveArgs.Add("islocal", true);
-		button4MoveArgs.Add("delay", delay + 4 * tw2);
-		iTween.MoveTo(button4MoveObject, button4MoveArgs);
-		UnityEngine.GameObject button1PunchObject = button1;
+		button4MoveArgs.Add("delay", delay + 4 * stagger);
+		iTween.MoveTo(button4, button4MoveArgs);
 		Hashtable button1PunchArgs = new Hashtable();
 		button1PunchArgs.Add("x", -0.1f);
 		button1PunchArgs.Add("y", 0.1f);
 		button1PunchArgs.Add("time", anim_speed2);
 		// Each punch starts delay2 after its button lands. Button1 starts moving at 2+1 = 3 s,
 		// arrives at 3+4 = 7 s and punches at 7.5 s; buttons 2..4 follow one second apart.
-		button1PunchArgs.Add("delay", anim_speed + delay + (1 * tw2) + delay2);
-		iTween.PunchScale(button1PunchObject, button1PunchArgs);
-		UnityEngine.GameObject button2PunchObject = button2;
+		button1PunchArgs.Add("delay", anim_speed + delay + (1 * stagger) + delay2);
+		iTween.PunchScale(button1, button1PunchArgs);
 		Hashtable button2PunchArgs = new Hashtable();
 		button2PunchArgs.Add("x", -0.1f);
 		button2PunchArgs.Add("y", 0.1f);
 		button2PunchArgs.Add("time", anim_speed2);
-		button2PunchArgs.Add("delay", anim_speed + delay + (2 * tw2) + delay2);
-		iTween.PunchScale(button2PunchObject, button2PunchArgs);
-		UnityEngine.GameObject button3PunchObject = button3;
+		button2PunchArgs.Add("delay", anim_speed + delay + (2 * stagger) + delay2);
+		iTween.PunchScale(button2, button2PunchArgs);
 		Hashtable button3PunchArgs = new Hashtable();
 		button3PunchArgs.Add("x", -0.1f);
 		button3PunchArgs.Add("y", 0.1f);
 		button3PunchArgs.Add("time", anim_speed2);
-		button3PunchArgs.Add("delay", anim_speed + delay + (3 * tw2) + delay2);
-		iTween.PunchScale(button3PunchObject, button3PunchArgs);
-		UnityEngine.GameObject button4PunchObject = button4;
+		button3PunchArgs.Add("delay", anim_speed + delay + (3 * stagger) + delay2);
+		iTween.PunchScale(button3, button3PunchArgs);
 		Hashtable button4PunchArgs = new Hashtable();
 		button4PunchArgs.Add("x", -0.1f);
 		button4PunchArgs.Add("y", 0.1f);
 		button4PunchArgs.Add("time", anim_speed2);
-		button4PunchArgs.Add("delay", anim_speed + delay + (4 * tw2) + delay2);
-		iTween.PunchScale(button4PunchObject, button4PunchArgs);
+		button4PunchArgs.Add("delay", anim_speed + delay + (4 * stagger) + delay2);
+		iTween.PunchScale(button4, button4PunchArgs);
 		if (RoundsPlayed >= 5)
 		{
-			b1pos = default(UnityEngine.Vector3);
 			// b1pos is reused for the label. Button1's MoveTo already holds a boxed copy of the
 			// old Vector3, so overwriting it does not change that tween.
 			b1pos = TipTextLabel.transform.localPosition;
 			TipTextLabel.transform.localPosition += new UnityEngine.Vector3(-2000, 0, 0);
-			UnityEngine.GameObject tipLabelObject = TipTextLabel;
 			Hashtable tipLabelMoveArgs = new Hashtable();
 			tipLabelMoveArgs.Add("position", b1pos);
 			tipLabelMoveArgs.Add("time", 5);
 			tipLabelMoveArgs.Add("easetype", "easeOutQuad");
 			tipLabelMoveArgs.Add("islocal", true);
 			// Starts at 4+2+3 = 9 s and lasts 5 s, while the last buttons are still landing.
-			tipLabelMoveArgs.Add("delay", anim_speed + delay + 3 * tw2);
-			iTween.MoveTo(tipLabelObject, tipLabelMoveArgs);
+			tipLabelMoveArgs.Add("delay", anim_speed + delay + 3 * stagger);
+			iTween.MoveTo(TipTextLabel, tipLabelMoveArgs);
 		}
 		else
 		{
