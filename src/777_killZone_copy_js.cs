@@ -353,12 +353,12 @@ StartCoroutine ( Camera_And_Goal (  ) );
 /// Falling into the zone removes that player's push, stops the camera from following them and
 /// disables their buttons.
 /// </summary>
-public virtual void OnTriggerEnter ( UnityEngine.Collider winner  ) {
+public virtual void OnTriggerEnter ( UnityEngine.Collider other  ) {
 UnityEngine.Debug.Log ("Someone Entered KillZone");
-UnityEngine.Debug.Log ( winner.gameObject.name );
+UnityEngine.Debug.Log ( other.gameObject.name );
 if (no_winners)
 {
-if (winner.gameObject.name == "Player1")
+if (other.gameObject.name == "Player1")
 {
 RControl_script.p1_push = 0;
 StartCoroutine ( midpoint_script.dontfollow ( 1 ) );
@@ -369,7 +369,7 @@ checkWinners (  );
 }
 else
 {
-if (winner.gameObject.name == "Player2")
+if (other.gameObject.name == "Player2")
 {
 RControl_script.p2_push = 0;
 StartCoroutine ( midpoint_script.dontfollow ( 2 ) );
@@ -379,7 +379,7 @@ checkWinners (  );
 }
 else
 {
-if (winner.gameObject.name == "Player3")
+if (other.gameObject.name == "Player3")
 {
 RControl_script.p3_push = 0;
 StartCoroutine ( midpoint_script.dontfollow ( 3 ) );
@@ -389,7 +389,7 @@ checkWinners (  );
 }
 else
 {
-if (winner.gameObject.name == "Player4")
+if (other.gameObject.name == "Player4")
 {
 RControl_script.p4_push = 0;
 StartCoroutine ( midpoint_script.dontfollow ( 4 ) );
@@ -453,8 +453,8 @@ GoalHappened (  );
 
 public virtual void GoalHappened () {
 UnityEngine.Debug.Log ("Goal Happened");
-UnityEngine.GameObject script = UnityEngine.GameObject.Find ( "Game_stats" );
-Game_stats Game_stats_script = ( ( Game_stats )( script.GetComponent ( typeof ( Game_stats ) ) ) );
+UnityEngine.GameObject game_stats_object = UnityEngine.GameObject.Find ( "Game_stats" );
+Game_stats Game_stats_script = ( ( Game_stats )( game_stats_object.GetComponent ( typeof ( Game_stats ) ) ) );
 StartCoroutine ( Game_stats_script.LevelWasPlayed ( won_level, winner_numb ) );
 }
 

@@ -30,17 +30,17 @@ public class BreackableBox : MonoBehaviour
 	
 	/// OnCollisionEnter is called when this collider/rigidbody has begun
 	/// touching another rigidbody/collider.
-	public virtual void OnCollisionEnter (Collision winner)
+	public virtual void OnCollisionEnter (Collision collision)
 	{
 	
 		if (!immortal) {
 		
 			// Hits slower than 2 are ignored. Only the four player objects, matched by exact name,
 			// break the box unless XplodeFromAnyhit is set.
-			if (winner.relativeVelocity.magnitude >= 2) {
+			if (collision.relativeVelocity.magnitude >= 2) {
 			
-				if (winner.gameObject.name == "Player1" || winner.gameObject.name == "Player2"
-				    || winner.gameObject.name == "Player3" || winner.gameObject.name == "Player4" || XplodeFromAnyhit) {
+				if (collision.gameObject.name == "Player1" || collision.gameObject.name == "Player2"
+				    || collision.gameObject.name == "Player3" || collision.gameObject.name == "Player4" || XplodeFromAnyhit) {
 				
 					GetCrushed();
 				

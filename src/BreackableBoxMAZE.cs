@@ -30,14 +30,14 @@ public bool Horizontal;
 		
 	}
 	
-	void OnCollisionEnter (Collision winner) {
+	void OnCollisionEnter (Collision collision) {
 	
 		
 		// An immortal box never reaches GetCrushed, so it neither plays the sound nor loses
 		// health.
 		if(immortal == false)
-		if (winner.relativeVelocity.magnitude >= 1)
-		if( winner.gameObject.name == "Player1" ||  winner.gameObject.name == "Player2" ||  winner.gameObject.name == "Player3" ||  winner.gameObject.name == "Player4" ||XplodeFromAnyhit ){
+		if (collision.relativeVelocity.magnitude >= 1)
+		if( collision.gameObject.name == "Player1" ||  collision.gameObject.name == "Player2" ||  collision.gameObject.name == "Player3" ||  collision.gameObject.name == "Player4" ||XplodeFromAnyhit ){
 			
 			GetCrushed();
 			

@@ -28,13 +28,13 @@ public Color newColor;
 		
 	}
 	
-	void OnCollisionEnter (Collision winner) {
+	void OnCollisionEnter (Collision collision) {
 	
 		
 		
 		// Impacts under 3 units of relative speed are ignored entirely.
-		if (winner.relativeVelocity.magnitude < 3){}
-		else if( winner.gameObject.name == "Player1" ||  winner.gameObject.name == "Player2" ||  winner.gameObject.name == "Player3" ||  winner.gameObject.name == "Player4" ||XplodeFromAnyhit ){
+		if (collision.relativeVelocity.magnitude < 3){}
+		else if( collision.gameObject.name == "Player1" ||  collision.gameObject.name == "Player2" ||  collision.gameObject.name == "Player3" ||  collision.gameObject.name == "Player4" ||XplodeFromAnyhit ){
 			
 			GetCrushed();
 			

@@ -40,34 +40,34 @@ public class Diamond_Single : MonoBehaviour
 	/// Only a hit of relative speed 3 or more counts, and only from objects named Player1 to
 	/// Player4; other hits play nothing and break nothing.
 	/// </summary>
-	public void OnCollisionEnter( Collision winner )
+	public void OnCollisionEnter( Collision collision )
     {
 
-        if (winner.relativeVelocity.magnitude >= 3)
+        if (collision.relativeVelocity.magnitude >= 3)
         {
             // Activated is set in Check_Myfriends, so a box already counted in a combo ignores
             // later hits.
             if (!Activated)
             {
                 AudioController.Play("diamond_expl");
-                if (winner.gameObject.name == "Player1")
+                if (collision.gameObject.name == "Player1")
                 {
                     // SmoothCriminal records which player (1 to 4) broke the box and is passed on
                     // to ComboCheck.
                     SmoothCriminal = 1;
                     GetCrushed();
                 }
-                else if (winner.gameObject.name == "Player2")
+                else if (collision.gameObject.name == "Player2")
                 {
                     SmoothCriminal = 2;
                     GetCrushed();
                 }
-                else if (winner.gameObject.name == "Player3")
+                else if (collision.gameObject.name == "Player3")
                 {
                     SmoothCriminal = 3;
                     GetCrushed();
                 }
-                else if (winner.gameObject.name == "Player4")
+                else if (collision.gameObject.name == "Player4")
                 {
                     SmoothCriminal = 4;
                     GetCrushed();

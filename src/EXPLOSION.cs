@@ -27,15 +27,15 @@ public class EXPLOSION : MonoBehaviour
 
 	}
 
-	public void OnCollisionEnter(Collision winner)
+	public void OnCollisionEnter(Collision collision)
     {
 
         Debug.Log("Someone crashed Explo");
         
-        Debug.Log(winner.gameObject.name);
+        Debug.Log(collision.gameObject.name);
 
         // XplodeFromAnyhit is true, so any collision explodes, not only player ones.
-        if(winner.gameObject.name == ("Player1") ||winner.gameObject.name == ("Player2") || winner.gameObject.name == ("Player3") || winner.gameObject.name == ("Player4")||XplodeFromAnyhit )
+        if(collision.gameObject.name == ("Player1") ||collision.gameObject.name == ("Player2") || collision.gameObject.name == ("Player3") || collision.gameObject.name == ("Player4")||XplodeFromAnyhit )
 
         {
             Explode();

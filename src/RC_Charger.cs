@@ -468,14 +468,14 @@ public class RC_Charger : MonoBehaviour{
 
 		if(PlayerPrefs.HasKey("ChargeTime_pp")){
 		
-			float randPP = PlayerPrefs.GetFloat("SETTINGS_IsRandom_pp");
+			float isRandom = PlayerPrefs.GetFloat("SETTINGS_IsRandom_pp");
 
 			// for Drags overriding changes
-			float pdPP = PlayerPrefs.GetFloat("PlayerDRAG_pp");
-			float mfPP = PlayerPrefs.GetFloat("Material_friction_pp");
+			float playerDrag = PlayerPrefs.GetFloat("PlayerDRAG_pp");
+			float materialFriction = PlayerPrefs.GetFloat("Material_friction_pp");
 
 
-			if(randPP == 0){
+			if(isRandom == 0){
 				
 				transSpeed = PlayerPrefs.GetFloat("ChargeTime_pp");
 				MAXPOWER = PlayerPrefs.GetFloat("MAXCHARGE_pp");
@@ -487,22 +487,22 @@ public class RC_Charger : MonoBehaviour{
 				ass2 = PlayerPrefs.GetFloat("AutoSpinSpeed_pp");
 
 				if(PlayerStates[1] != 0)
-					PlayerOneCAR.rigidbody.angularDrag = mfPP;
+					PlayerOneCAR.rigidbody.angularDrag = materialFriction;
 				if(PlayerStates[2] != 0)
-					PlayerTwoCAR.rigidbody.angularDrag = mfPP;
+					PlayerTwoCAR.rigidbody.angularDrag = materialFriction;
 				if(PlayerStates[3] != 0)
-					PlayerTreCAR.rigidbody.angularDrag = mfPP;
+					PlayerTreCAR.rigidbody.angularDrag = materialFriction;
 				if(PlayerStates[4] != 0)
-					PlayerFouCAR.rigidbody.angularDrag = mfPP;
+					PlayerFouCAR.rigidbody.angularDrag = materialFriction;
 
 				if(PlayerStates[1] != 0)
-					PlayerOneCAR.rigidbody.drag = pdPP;
+					PlayerOneCAR.rigidbody.drag = playerDrag;
 				if(PlayerStates[2] != 0)
-					PlayerTwoCAR.rigidbody.drag = pdPP;
+					PlayerTwoCAR.rigidbody.drag = playerDrag;
 				if(PlayerStates[3] != 0)
-					PlayerTreCAR.rigidbody.drag = pdPP;
+					PlayerTreCAR.rigidbody.drag = playerDrag;
 				if(PlayerStates[4] != 0)
-					PlayerFouCAR.rigidbody.drag = pdPP;
+					PlayerFouCAR.rigidbody.drag = playerDrag;
 				
 				// This switch runs after the angularDrag loop above, so the spin mode's angular
 				// drag (SpinDrag or 3) replaces the saved Material_friction_pp value.
@@ -568,9 +568,9 @@ public class RC_Charger : MonoBehaviour{
 				transSpeed = UnityEngine.Random.Range((int) min_ChargeTime, (int) max_ChargeTime);
 				MAXPOWER = UnityEngine.Random.Range((int) min_MAXCHARGE, (int) max_MAXCHARGE);
 				
-				float random_max = UnityEngine.Random.Range(0.05f, 0.3f);
+				float random_drag = UnityEngine.Random.Range(0.05f, 0.3f);
 				
-				float random_float_rand = UnityEngine.Random.Range(min_material_friction,max_material_friction);
+				float random_friction = UnityEngine.Random.Range(min_material_friction,max_material_friction);
 				
 				float random_bounce = UnityEngine.Random.Range(min_bounciness, max_bounciness);
 				
@@ -596,22 +596,22 @@ public class RC_Charger : MonoBehaviour{
 				
 				
 				if(PlayerStates[1] != 0)
-					PlayerOneCAR.rigidbody.angularDrag = random_float_rand;
+					PlayerOneCAR.rigidbody.angularDrag = random_friction;
 				if(PlayerStates[2] != 0)
-					PlayerTwoCAR.rigidbody.angularDrag = random_float_rand;
+					PlayerTwoCAR.rigidbody.angularDrag = random_friction;
 				if(PlayerStates[3] != 0)
-					PlayerTreCAR.rigidbody.angularDrag = random_float_rand;
+					PlayerTreCAR.rigidbody.angularDrag = random_friction;
 				if(PlayerStates[4] != 0)
-					PlayerFouCAR.rigidbody.angularDrag = random_float_rand;
+					PlayerFouCAR.rigidbody.angularDrag = random_friction;
 				
 				if(PlayerStates[1] != 0)
-					PlayerOneCAR.rigidbody.drag = random_max;
+					PlayerOneCAR.rigidbody.drag = random_drag;
 				if(PlayerStates[2] != 0)
-					PlayerTwoCAR.rigidbody.drag = random_max;
+					PlayerTwoCAR.rigidbody.drag = random_drag;
 				if(PlayerStates[3] != 0)
-					PlayerTreCAR.rigidbody.drag = random_max;
+					PlayerTreCAR.rigidbody.drag = random_drag;
 				if(PlayerStates[4] != 0)
-					PlayerFouCAR.rigidbody.drag = random_max;
+					PlayerFouCAR.rigidbody.drag = random_drag;
 				
 				switch(sms2){
 					case 0:
@@ -679,16 +679,16 @@ public class RC_Charger : MonoBehaviour{
 	/// directly. Here drag is written after the spin switch, and angular drag comes only from the
 	/// spin mode.
 	/// </summary>
-	public void Get_PlayerPrefs_fromSettings(float tr, float mp, float pd, float bo, float ass, float mf, float sms){
+	public void Get_PlayerPrefs_fromSettings(float chargeTime, float maxCharge, float playerDrag, float bounciness, float autoSpinSpeed, float materialFriction, float spinModeState){
 
-			transSpeed = tr;
-			MAXPOWER = mp;
-			PlayerOneCAR.collider.sharedMaterial.bounciness = bo;
+			transSpeed = chargeTime;
+			MAXPOWER = maxCharge;
+			PlayerOneCAR.collider.sharedMaterial.bounciness = bounciness;
 
 
-			switch(sms){
+			switch(spinModeState){
 			case 0:
-				AutoSpin_state = (int)sms;
+				AutoSpin_state = (int)spinModeState;
 				
 				PlayerOneCAR.collider.sharedMaterial.dynamicFriction = RotationFriction;
 				PlayerOneCAR.collider.sharedMaterial.staticFriction = RotationFriction;
@@ -704,8 +704,8 @@ public class RC_Charger : MonoBehaviour{
 				
 				break;
 			case 1:
-				AutoSpin_state = (int)sms;
-				AutoSpinSpeed = ass*0.6f;
+				AutoSpin_state = (int)spinModeState;
+				AutoSpinSpeed = autoSpinSpeed*0.6f;
 				
 				PlayerOneCAR.collider.sharedMaterial.dynamicFriction = 0;
 				PlayerOneCAR.collider.sharedMaterial.staticFriction = 0;
@@ -721,8 +721,8 @@ public class RC_Charger : MonoBehaviour{
 				
 				break;
 			case 2:
-				AutoSpin_state = (int)sms;
-				AutoSpinSpeed = ass;
+				AutoSpin_state = (int)spinModeState;
+				AutoSpinSpeed = autoSpinSpeed;
 				
 				PlayerOneCAR.collider.sharedMaterial.dynamicFriction = 0;
 				PlayerOneCAR.collider.sharedMaterial.staticFriction = 0;
@@ -740,13 +740,13 @@ public class RC_Charger : MonoBehaviour{
 			}
 
 			if(PlayerStates[1] != 0)
-				PlayerOneCAR.rigidbody.drag = pd;
+				PlayerOneCAR.rigidbody.drag = playerDrag;
 			if(PlayerStates[2] != 0)
-				PlayerTwoCAR.rigidbody.drag = pd;
+				PlayerTwoCAR.rigidbody.drag = playerDrag;
 			if(PlayerStates[3] != 0)
-				PlayerTreCAR.rigidbody.drag = pd;
+				PlayerTreCAR.rigidbody.drag = playerDrag;
 			if(PlayerStates[4] != 0)
-				PlayerFouCAR.rigidbody.drag = pd;
+				PlayerFouCAR.rigidbody.drag = playerDrag;
 
 		ChargeArrowLenghtUpdate();
 		

@@ -358,10 +358,10 @@ public class goalObject : MonoBehaviour
 
 	public virtual void Camera_And_Goal()
 	{
-		GameObject midpointo = GameObject.FindWithTag("midpoint");
+		GameObject midpoint_object = GameObject.FindWithTag("midpoint");
 		// Needs an object tagged "midpoint" carrying a midpoint component. followState is set
 		// before Winner_And_Camera so the camera follows the winner.
-		midpoint midpoint = ((midpoint)midpointo.GetComponent(typeof(midpoint)));
+		midpoint midpoint = ((midpoint)midpoint_object.GetComponent(typeof(midpoint)));
 		midpoint.followState = winner_numb;
 		midpoint.Winner_And_Camera();
 		RControl_obj = GameObject.FindWithTag("RemoteControl");

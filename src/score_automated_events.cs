@@ -18,8 +18,8 @@ public virtual void Update () {
 }
 public virtual void Automated_score_events () 
 {
-UnityEngine.GameObject script = UnityEngine.GameObject.Find ( "Game_stats" );
-game_stats_script = ( ( Game_stats )( script.GetComponent ( typeof ( Game_stats ) ) ) );
+UnityEngine.GameObject game_stats_object = UnityEngine.GameObject.Find ( "Game_stats" );
+game_stats_script = ( ( Game_stats )( game_stats_object.GetComponent ( typeof ( Game_stats ) ) ) );
 PreviousWinner = game_stats_script.previous_winner;
 if (PreviousWinner == 1)
 {
