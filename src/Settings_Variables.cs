@@ -159,7 +159,7 @@ public class Settings_Variables : MonoBehaviour
 		this.JustArrivedHere = true;
 	}
 
-	public new virtual void Start()
+	public virtual void Start()
 	{
 		this.RandomCheckOrginalPosition = this.RandomCheckObj.transform.localPosition;
 		this.CheckMixerLocks();
@@ -205,7 +205,7 @@ public class Settings_Variables : MonoBehaviour
 		}
 	}
 
-	public new virtual void Update()
+	public virtual void Update()
 	{
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
@@ -219,7 +219,7 @@ public class Settings_Variables : MonoBehaviour
 	/// </summary>
 	public virtual void Buy_MixerSet1()
 	{
-		if (!(this.HowMuchCash < 25f))
+		if (this.HowMuchCash >= 25f)
 		{
 			AudioController.Play("cashReg");
 			PlayerPrefs.SetFloat("CashCount_pp", this.HowMuchCash - 25f);
@@ -235,7 +235,7 @@ public class Settings_Variables : MonoBehaviour
 
 	public virtual void Buy_MixerSet2()
 	{
-		if (!(this.HowMuchCash < 25f))
+		if (this.HowMuchCash >= 25f)
 		{
 			AudioController.Play("cashReg");
 			PlayerPrefs.SetFloat("CashCount_pp", this.HowMuchCash - 25f);
@@ -251,7 +251,7 @@ public class Settings_Variables : MonoBehaviour
 
 	public virtual void Buy_MixerSet3()
 	{
-		if (!(this.HowMuchCash < 25f))
+		if (this.HowMuchCash >= 25f)
 		{
 			AudioController.Play("cashReg");
 			PlayerPrefs.SetFloat("CashCount_pp", this.HowMuchCash - 25f);
@@ -274,17 +274,17 @@ public class Settings_Variables : MonoBehaviour
 		this.countToThree = 0f;
 		if (PlayerPrefs.GetFloat("MixerSet1_pp") == 1f)
 		{
-			 this.countToThree = countToThree + 1f;
+			this.countToThree += 1f;
 			this.MixerLock1.transform.position = new Vector3(0f, 2500f, 0f);
 		}
 		if (PlayerPrefs.GetFloat("MixerSet2_pp") == 1f)
 		{
-			 this.countToThree = countToThree + 1f;
+			this.countToThree += 1f;
 			this.MixerLock2.transform.position = new Vector3(0f, 2500f, 0f);
 		}
 		if (PlayerPrefs.GetFloat("MixerSet3_pp") == 1f)
 		{
-			 this.countToThree = countToThree + 1f;
+			this.countToThree += 1f;
 			this.MixerLock3.transform.position = new Vector3(0f, 2500f, 0f);
 		}
 		if (this.countToThree == 3f)
@@ -564,7 +564,7 @@ public class Settings_Variables : MonoBehaviour
 	{
 		if (this.laps_to_win < this.max_laps_to_win)
 		{
-			this.laps_to_win = laps_to_win + 1f;
+			this.laps_to_win += 1f;
 		}
 	}
 
@@ -572,11 +572,11 @@ public class Settings_Variables : MonoBehaviour
 	{
 		if (this.laps_to_win > this.min_laps_to_win)
 		{
-			this.laps_to_win = laps_to_win - 1f;
+			this.laps_to_win -= 1f;
 		}
 	}
 
-	new public virtual void Main()
+	public virtual void Main()
 	{
 	}
 }

@@ -36,25 +36,25 @@ public class playerwinviz : MonoBehaviour
 		GameObject WinInstantiation = null;
 		if (place == 1f)
 		{
-			WinInstantiation = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(this.Win1_prefab, this.gameObject.transform.position, this.gameObject.transform.rotation)));
+			WinInstantiation = (GameObject)UnityEngine.Object.Instantiate(this.Win1_prefab, this.gameObject.transform.position, this.gameObject.transform.rotation);
 			WinInstantiation.transform.parent = this.gameObject.transform;
 		}
 		if (place == 2f)
 		{
 			yield return new WaitForSeconds(1f * waitTime);
-			WinInstantiation = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(this.Win2_prefab, this.gameObject.transform.position, this.gameObject.transform.rotation)));
+			WinInstantiation = (GameObject)UnityEngine.Object.Instantiate(this.Win2_prefab, this.gameObject.transform.position, this.gameObject.transform.rotation);
 			WinInstantiation.transform.parent = this.gameObject.transform;
 		}
 		if (place == 3f)
 		{
 			yield return new WaitForSeconds(2f * waitTime);
-			WinInstantiation = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(this.Win3_prefab, this.gameObject.transform.position, this.gameObject.transform.rotation)));
+			WinInstantiation = (GameObject)UnityEngine.Object.Instantiate(this.Win3_prefab, this.gameObject.transform.position, this.gameObject.transform.rotation);
 			WinInstantiation.transform.parent = this.gameObject.transform;
 		}
 		if (place == 4f)
 		{
 			yield return new WaitForSeconds(3f * waitTime);
-			WinInstantiation = ((GameObject)((GameObject)UnityEngine.Object.Instantiate(this.Win4_prefab, this.gameObject.transform.position, this.gameObject.transform.rotation)));
+			WinInstantiation = (GameObject)UnityEngine.Object.Instantiate(this.Win4_prefab, this.gameObject.transform.position, this.gameObject.transform.rotation);
 			WinInstantiation.transform.parent = this.gameObject.transform;
 		}
 		// Reset to 1 after parenting, since parenting can change the local scale.

@@ -65,8 +65,6 @@ public class truewin_events : MonoBehaviour
 	
 	public virtual void Start ()
 	{
-		bool LetEdit = true;
-
 	
 		// GetFloat returns a float, which is never null, so this branch always runs and a missing
 		// key reads as 0.
@@ -116,7 +114,7 @@ public class truewin_events : MonoBehaviour
 
 		// EditTesting is forced false just above, so this branch always runs and the else branch
 		// with fixed test values never does.
-		if (EditTesting != LetEdit) {
+		if (!EditTesting) {
 	
 			p1_ai_state = PlayerPrefs.GetFloat("Player1_AI_State_pp");
 			p2_ai_state = PlayerPrefs.GetFloat("Player2_AI_State_pp");
@@ -302,8 +300,6 @@ public class truewin_events : MonoBehaviour
 	public virtual void ArrangeOrder ()
 	{
 	
-		bool timeToStop = true;
-	
 		// Any player not reached by the scan keeps 4th place.
 		PlayerPlace[1] = 4; PlayerPlace[2] = 4; PlayerPlace[3] = 4; PlayerPlace[4] = 4;
         int i = 10;
@@ -319,7 +315,7 @@ public class truewin_events : MonoBehaviour
 				place1_found = true;
 				WinnerForFlurry = i - 10;
 			
-				PlayerPlace[	System.Convert.ToInt32(i-10)] = 1;
+				PlayerPlace[	i-10] = 1;
 			
 				// -1 takes this player out of later passes while staying above absent players' -2
 				// to -4. Absent player 1 also uses -1.
@@ -327,7 +323,7 @@ public class truewin_events : MonoBehaviour
 			
 				i = 10;
 			
-			} else if (	(PStars[i] >= PStars[11]) && (PStars[i] >= PStars[12]) && (PStars[i] >= PStars[13]) && (PStars[i] >= PStars[14])&& place1_found == timeToStop && !place2_found && how_many_players >= 2) {
+			} else if (	(PStars[i] >= PStars[11]) && (PStars[i] >= PStars[12]) && (PStars[i] >= PStars[13]) && (PStars[i] >= PStars[14])&& place1_found && !place2_found && how_many_players >= 2) {
 			
 				//2 PLACE DETERMINATION
 				if (	(PStars[i] > PStars[i+1]) && (PStars[i] > PStars[i+2]) && (PStars[i] > PStars[i+3]) && (PStars[i] > PStars[i-1]) && (PStars[i] > PStars[i-2]) && (PStars[i] > PStars[i-3])) {
@@ -337,13 +333,13 @@ public class truewin_events : MonoBehaviour
 					
 				place2_found = true;
 				
-				PlayerPlace[System.Convert.ToInt32(i-10)] = 2;
+				PlayerPlace[i-10] = 2;
 				
 				PStars[i] = -1;
 				
 				i = 10;
 			
-			} else if (	(PStars[i] >= PStars[11]) && (PStars[i] >= PStars[12]) && (PStars[i] >= PStars[13]) && (PStars[i] >= PStars[14]) && place2_found == timeToStop && !place3_found && how_many_players >= 3) {
+			} else if (	(PStars[i] >= PStars[11]) && (PStars[i] >= PStars[12]) && (PStars[i] >= PStars[13]) && (PStars[i] >= PStars[14]) && place2_found && !place3_found && how_many_players >= 3) {
 			
 					////3 PLACE DETERMINATION
 				if ((sharedIIplace == 2)) {
@@ -355,7 +351,7 @@ public class truewin_events : MonoBehaviour
 					place3_found = true;
 
 					// 2nd was shared, so this player is also shown as 2nd.
-					PlayerPlace[	System.Convert.ToInt32(i-10)] = 2;
+					PlayerPlace[	i-10] = 2;
 					PStars[i] = -1;
 
 					i = 10;
@@ -369,13 +365,13 @@ public class truewin_events : MonoBehaviour
 
 					place3_found = true;
 
-					PlayerPlace[	System.Convert.ToInt32(i-10)] = 3;
+					PlayerPlace[	i-10] = 3;
 					PStars[i] = -1;
 
 					i = 10;
 				}
 			
-			} else if ((PStars[i] >= PStars[11]) && (PStars[i] >= PStars[12]) && (PStars[i] >= PStars[13]) && (PStars[i] >= PStars[14]) && place3_found == timeToStop && !place4_found && how_many_players >= 4) {
+			} else if ((PStars[i] >= PStars[11]) && (PStars[i] >= PStars[12]) && (PStars[i] >= PStars[13]) && (PStars[i] >= PStars[14]) && place3_found && !place4_found && how_many_players >= 4) {
 			
 			//4 PLACE DETERMINATION
 				if (sharedIIplace == 3) {
@@ -384,27 +380,27 @@ public class truewin_events : MonoBehaviour
 					place4_found = true;
 					
 					// 2nd was shared again at the 3rd pick, so the last player is also 2nd.
-					PlayerPlace[	System.Convert.ToInt32(i-10)] = 2;
+					PlayerPlace[	i-10] = 2;
 					
 				} else if (sharedIIplace == 2) {
 				
 					place4_found = true;
 					
-					PlayerPlace[	System.Convert.ToInt32(i-10)] = 3;
+					PlayerPlace[	i-10] = 3;
 					
 				} else if (sharedIIIplace == 2) {
 				
 					
 					place4_found = true;
 					
-						PlayerPlace[	System.Convert.ToInt32(i-10)] = 3;
+						PlayerPlace[	i-10] = 3;
 					
 				} else {
 					
 					
 					place4_found = true;
 					
-					PlayerPlace[	System.Convert.ToInt32(i-10)] = 4;
+					PlayerPlace[	i-10] = 4;
 					
 				}
 			
