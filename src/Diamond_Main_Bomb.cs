@@ -152,7 +152,7 @@ public class Diamond_Main_Bomb : MonoBehaviour
 
 	 diamonds_destroyed += 1;
 	 
-	 // The target 11*7 counts cells that stay empty, the same way as Diamond_Main.
+	 // The target 11*7 also counts the cells that stay empty.
 	 if(diamonds_destroyed >= rows_x * rows_y)
 	 {RoundEnded();}
 	 

@@ -122,8 +122,8 @@ public class StartLights_OLD : MonoBehaviour
 		
 		
 		GameObject RC = GameObject.Find("!RemoteControl");
-		RC_Charger charger = default(RC_Charger);
-		RemoteControlScript RC_script = default(RemoteControlScript);
+		RC_Charger charger = null;
+		RemoteControlScript RC_script = null;
 		
 		
 		// Charger picks which component to use; only that reference is assigned, and the
